@@ -104,6 +104,13 @@ namespace WELVOBEX.Framework.DB.MSSQL
                     throw new Exception("Is already open.");
                 }
 
+                // Close cancels mCtx for good, so a fresh one is made for the Bulk calls after
+                // this open.
+                if (mCtx.IsCancellationRequested)
+                {
+                    mCtx = new();
+                }
+
                 // The connection string is rebuilt from Address on every open, so a changed
                 // Address takes effect on the next open. With an empty DBName the string is left
                 // as it was.

@@ -314,6 +314,28 @@ namespace GALVEVIA.MyControl
         }
 
         /// <summary>
+        /// Raises the WinForms KeyDown with the key the WPF box received.
+        /// </summary>
+        private void TextBox_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            KeyEventArgs tArgs = WPFTextBox.ToKeyEventArgs(e);
+            OnKeyDown(tArgs);
+            e.Handled = tArgs.Handled;
+        }
+
+        /// <summary>
+        /// A PasswordBox has no read-only mode, so a read-only box takes no key here but those that
+        /// move on or close: Tab, Enter and Escape.
+        /// </summary>
+        private void TextBox_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            e.Handled = mReadOnly
+                     && e.Key != System.Windows.Input.Key.Tab
+                     && e.Key != System.Windows.Input.Key.Enter
+                     && e.Key != System.Windows.Input.Key.Escape;
+        }
+
+        /// <summary>
         /// base.Dispose also disposes child controls, the ElementHost among them.
         /// </summary>
         protected override void Dispose(bool disposing)

@@ -137,6 +137,7 @@ namespace GALVEVIA.MyControl
                 if (mReadOnly == value) return;
 
                 mReadOnly = value;
+                textBox.IsReadOnly = value;
 
                 if (mReadOnly)
                 {
@@ -375,6 +376,47 @@ namespace GALVEVIA.MyControl
             var textBox = e.OriginalSource as System.Windows.Controls.TextBox;
             if (textBox != null)
                 textBox.SelectAll();
+        }
+
+        /// <summary>
+        /// Raises the WinForms KeyDown with the key the WPF box received, so handlers written for
+        /// WinForms keys (Enter, Escape, F4, Up, Down…) see it.
+        /// </summary>
+        private void TextBox_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            KeyEventArgs tArgs = ToKeyEventArgs(e);
+            OnKeyDown(tArgs);
+            e.Handled = tArgs.Handled;
+        }
+
+        /// <summary>
+        /// In Number mode only digits are typed; editing, moving and function keys still pass.
+        /// </summary>
+        private void TextBox_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            if (mInputType != eInputType.Number)
+            {
+                return;
+            }
+            System.Windows.Input.Key tKey = e.Key;
+            bool tShift = (System.Windows.Input.Keyboard.Modifiers & System.Windows.Input.ModifierKeys.Shift) != 0;
+            bool tDigit = (tKey >= System.Windows.Input.Key.D0 && tKey <= System.Windows.Input.Key.D9 && !tShift)
+                       || (tKey >= System.Windows.Input.Key.NumPad0 && tKey <= System.Windows.Input.Key.NumPad9);
+            bool tControl = tKey == System.Windows.Input.Key.Back || tKey == System.Windows.Input.Key.Delete
+                         || tKey == System.Windows.Input.Key.Tab || tKey == System.Windows.Input.Key.Enter
+                         || tKey == System.Windows.Input.Key.Escape || tKey == System.Windows.Input.Key.System
+                         || (tKey >= System.Windows.Input.Key.End && tKey <= System.Windows.Input.Key.Down)
+                         || (tKey >= System.Windows.Input.Key.F1 && tKey <= System.Windows.Input.Key.F24);
+            e.Handled = !tDigit && !tControl;
+        }
+
+        /// <summary>
+        /// The WinForms form of a WPF key event, with the modifier keys held.
+        /// </summary>
+        internal static KeyEventArgs ToKeyEventArgs(System.Windows.Input.KeyEventArgs e)
+        {
+            System.Windows.Input.Key tKey = e.Key == System.Windows.Input.Key.System ? e.SystemKey : e.Key;
+            return new KeyEventArgs((Keys)System.Windows.Input.KeyInterop.VirtualKeyFromKey(tKey) | Control.ModifierKeys);
         }
 
         /// <summary>

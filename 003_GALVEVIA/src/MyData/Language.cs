@@ -466,13 +466,12 @@ namespace GALVEVIA.MyData
                 if (Country == eCountry.English) return;
             }
 
-            // The form must declare the designer's private instance field "components" and it must
-            // hold an IContainer; otherwise GetField or GetValue yields null and this line or the
-            // next throws, so Apply only suits forms whose designer created that field.
+            // The form must declare the designer's private instance field "components"; otherwise
+            // GetField yields null and this line throws.
             var _mapping = pForm.GetType().GetField("components", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(pForm);
-            // OfType never returns null, so the null test on the result always passes, and Any
-            // decides whether a ToolTip exists.
-            var _companies = ((IContainer)_mapping).Components.OfType<System.Windows.Forms.ToolTip>();
+            // A form whose components was never created gives null here, and then no ToolTip is
+            // used.
+            var _companies = ((IContainer)_mapping)?.Components.OfType<System.Windows.Forms.ToolTip>();
             System.Windows.Forms.ToolTip _toolTip = null;
             if (_companies != null && _companies.Any())
             {

@@ -7,20 +7,9 @@ using System.Drawing;
 
 using System.ComponentModel;
 using System.Windows.Forms;
-using WELVOBEX.Framework.Configuration;
-using WELVOBEX.Framework.Logger;
-using WELVOBEX.Framework.Database;
-using WELVOBEX.Framework.Security;
 
-using GALVEVIA.Defects;
-using GALVEVIA.GlobalVars;
-using GALVEVIA.Setting;
-using GALVEVIA.Client;
-using GALVEVIA.COMMON;
 using GALVEVIA.MyControl;
 using WELVOBEX.Framework;
-using GALVEVIA.UI.FHD.MyControl;
-using GALVEVIA.WCFClient;
 
 namespace GALVEVIA.UI.FHD
 {

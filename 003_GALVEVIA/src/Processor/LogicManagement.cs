@@ -1,0 +1,358 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using GALVEVIA.MyControl;
+using GALVEVIA.MyData;
+using GALVEVIA.Tools;
+
+namespace GALVEVIA.Processor
+{
+    /// <summary>
+    /// Builds the main window of the configured SystemType and keeps the controls that the other
+    /// parts of the program drive.
+    /// </summary>
+    public class LogicManagement
+    {
+        private static readonly LogicManagement mInstance = new LogicManagement();
+
+        public static LogicManagement Instance
+        {
+            get
+            {
+                return mInstance;
+            }
+        }
+
+        private const int LOG_MAX_LINES = 200;
+
+        public Form MainForm;
+        public DataGridView grdInfo;
+        public DataGridView grdInspHist;
+        public DataGridView grdConnections;
+        public MyProgress prgTimeout;
+        public Label lblInspEnd;
+        public Label lblInspEndGood;
+        public Label lblInspEndNG;
+        public Label lblRemainJob;
+        public ListBox lstNGList;
+        public WPFTextBox txtNGReason;
+        public WPFTextBox txtNGReasonWrite;
+
+        public Rectangle[] IMAGE_RECTS;
+        public int IMAGE_SEP_LINE_WIDTH;
+        public int CHILD_FORM_TOP;
+
+        private MyListView lstLog;
+        private Timer mHostStateTimer;
+        /// <summary>
+        /// The last state of each connection, kept from before the window exists.
+        /// </summary>
+        private readonly Dictionary<string, bool> mConnectStates = new Dictionary<string, bool>();
+
+        public void Init()
+        {
+            Language.Country = Memory.Instance.Country;
+            Language.Init();
+
+            Rectangle rect = Screen.PrimaryScreen.Bounds;
+            switch ((Define.eSystemType)Memory.Instance.SystemType)
+            {
+                case Define.eSystemType.Preview:
+                    MainForm = new UI.UHD.FrmMain(rect);
+                    break;
+                case Define.eSystemType.SPC:
+                    MainForm = new UI.FHD.SPC.FrmMain(rect);
+                    break;
+                default:
+                    MainForm = new UI.FHD.FrmMain(rect);
+                    break;
+            }
+
+            grdInfo = Find<DataGridView>("grdInfo");
+            grdInspHist = Find<DataGridView>("grdInspHist");
+            grdConnections = Find<DataGridView>("grdConnections");
+            prgTimeout = Find<MyProgress>("prgTimeout");
+            lblInspEnd = Find<Label>("lblInspEnd");
+            lblInspEndGood = Find<Label>("lblInspEndGood");
+            lblInspEndNG = Find<Label>("lblInspEndNG");
+            lblRemainJob = Find<Label>("lblRemainJob");
+            lstNGList = Find<ListBox>("lstNGList");
+            if (MainForm is UI.FHD.SPC.FrmMain)
+            {
+                BindReasonBoxes();
+            }
+
+            IMAGE_RECTS = FormValue<Rectangle[]>("IMAGE_RECTS");
+            IMAGE_SEP_LINE_WIDTH = FormValue<int>("IMAGE_SEP_LINE_WIDTH");
+            CHILD_FORM_TOP = FormValue<int>("CHILD_FORM_TOP");
+
+            InitGrids();
+            InitLogList();
+            UpdateInspectionEndText();
+            if (prgTimeout != null)
+            {
+                prgTimeout.SetReserveMaximum(Memory.Instance.InspectTimeout);
+                prgTimeout.Reset();
+            }
+
+            if (MainForm is UI.FHD.SPC.FrmMain)
+            {
+                Language.Apply(MainForm);
+            }
+            WireMainForm();
+
+            // The host's state shows as the colour of lblRemainJob.
+            mHostStateTimer = new Timer { Interval = 500 };
+            mHostStateTimer.Tick += (s, e) => lblRemainJob.ForeColor = HostManagement.Instance.Connected ? Color.Lime : Color.Red;
+            mHostStateTimer.Start();
+            MainForm.FormClosed += (s, e) => mHostStateTimer.Stop();
+
+            if (!mConnectStates.ContainsKey("ROS"))
+            {
+                UpdateConnectState("ROS:N");
+            }
+            HostManagement.Instance.Start();
+        }
+
+        /// <summary>
+        /// Only the SPC window has the reason boxes. Kept apart so that no other start path
+        /// touches the WPF box type, which Mono cannot load.
+        /// </summary>
+        private void BindReasonBoxes()
+        {
+            var tForm = (UI.FHD.SPC.FrmMain)MainForm;
+            txtNGReason = tForm.txtNGReason;
+            txtNGReasonWrite = tForm.txtNGReasonWrite;
+        }
+
+        /// <summary>
+        /// The buttons and labels of the main window.
+        /// </summary>
+        private void WireMainForm()
+        {
+            Button btnExit = Find<Button>("btnExit");
+            if (btnExit != null)
+            {
+                btnExit.Click += (s, e) => MainForm.Close();
+            }
+        }
+
+        /// <summary>
+        /// Shows one log line at the top of the main window's log list, in pColor.
+        /// </summary>
+        public void AddLog(string pLog)
+        {
+            AddLog(pLog, Color.FromArgb(217, 217, 217));
+        }
+
+        public void AddLog(string pLog, Color pColor)
+        {
+            if (lstLog == null || lstLog.IsDisposed)
+            {
+                return;
+            }
+            if (lstLog.InvokeRequired)
+            {
+                // BeginInvoke: a logging thread must never wait on the window.
+                if (lstLog.IsHandleCreated)
+                {
+                    lstLog.BeginInvoke(new Action(() => AddLog(pLog, pColor)));
+                }
+                return;
+            }
+
+            lstLog.Items.Insert(0, new ListViewItem(pLog.TrimEnd('\r', '\n')) { ForeColor = pColor });
+            while (lstLog.Items.Count > LOG_MAX_LINES)
+            {
+                lstLog.Items.RemoveAt(lstLog.Items.Count - 1);
+            }
+        }
+
+        /// <summary>
+        /// pState is "name:Y" or "name:N". The name's row in grdConnections is added or updated,
+        /// green for Y and red for N.
+        /// </summary>
+        public void UpdateConnectState(string pState)
+        {
+            int tColon = pState.LastIndexOf(':');
+            string tName = tColon < 0 ? pState : pState.Substring(0, tColon);
+            bool tUp = tColon >= 0 && pState.Substring(tColon + 1).Trim().ToUpper() == "Y";
+            lock (mConnectStates)
+            {
+                mConnectStates[tName] = tUp;
+            }
+
+            if (grdConnections == null || grdConnections.IsDisposed)
+            {
+                return;
+            }
+            if (grdConnections.InvokeRequired)
+            {
+                if (grdConnections.IsHandleCreated)
+                {
+                    grdConnections.BeginInvoke(new Action(() => UpdateConnectState(pState)));
+                }
+                return;
+            }
+            ShowConnectState(tName, tUp);
+        }
+
+        private void ShowConnectState(string pName, bool pUp)
+        {
+            // Two name/state pairs a row: the name's own cell, or else the first free pair.
+            DataGridViewCell tNameCell = grdConnections.Rows.Cast<DataGridViewRow>()
+                .SelectMany(_r => new[] { _r.Cells[0], _r.Cells[2] })
+                .FirstOrDefault(_c => (_c.Value as string) == pName)
+                ?? grdConnections.Rows.Cast<DataGridViewRow>()
+                .SelectMany(_r => new[] { _r.Cells[0], _r.Cells[2] })
+                .FirstOrDefault(_c => string.IsNullOrEmpty(_c.Value as string));
+            if (tNameCell == null)
+            {
+                tNameCell = grdConnections.Rows[grdConnections.Rows.Add()].Cells[0];
+            }
+
+            tNameCell.Value = pName;
+            DataGridViewCell tStateCell = tNameCell.OwningRow.Cells[tNameCell.ColumnIndex + 1];
+            tStateCell.Value = pUp ? "Y" : "N";
+            tStateCell.Style.BackColor = pUp ? Color.Lime : Color.Red;
+            tStateCell.Style.SelectionBackColor = tStateCell.Style.BackColor;
+            tStateCell.Style.ForeColor = Color.Black;
+        }
+
+        /// <summary>
+        /// The "Inspection End" label shows the key that ends an inspection.
+        /// </summary>
+        public void UpdateInspectionEndText()
+        {
+            if (lblInspEnd != null)
+            {
+                lblInspEnd.Text = $"Inspection End ({KeyboardChar.ConvertShort(Memory.Instance.ShortCutKeys[4])})";
+            }
+        }
+
+        /// <summary>
+        /// Alphanumeric input: the box's IME is turned off.
+        /// </summary>
+        public static void ChangeIME(WPFTextBox pTextBox)
+        {
+            pTextBox.ImeMode = ImeMode.Alpha;
+            foreach (Control tChild in pTextBox.Controls)
+            {
+                tChild.ImeMode = ImeMode.Alpha;
+            }
+        }
+
+        private void InitGrids()
+        {
+            int[] tInfoWidths = FormValue<int[]>("GRID_INFO_COL_WIDTH");
+            StyleGrid(grdInfo, FormValue<Font>("GRID_INFO_FONT"), FormValue<Font>("GRID_INFO_FONT"), FormValue<int>("GRID_INFO_ROW_HEIGHT"), 0,
+                new[] { ("name", "Name"), ("value", "Value") }, tInfoWidths);
+            grdInfo.ColumnHeadersVisible = false;
+            foreach (InfoPosition tPosition in Enum.GetValues(typeof(InfoPosition)))
+            {
+                grdInfo.Rows.Add(tPosition.ToString(), string.Empty);
+            }
+
+            bool tSpc = MainForm is UI.FHD.SPC.FrmMain;
+            StyleGrid(grdInspHist, FormValue<Font>("GRID_HIST_FONT"), FormValue<Font>("GRID_HIST_COLUMNHEADER_FONT"), FormValue<int>("GRID_HIST_ROW_HEIGHT"), FormValue<int>("GRID_HIST_COLUMN_HEADER_ROW_HEIGHT"),
+                tSpc ? new[] { ("insp_time", "Time"), ("insp_eqp_id", "EQP ID"), ("cell_id", "Cell ID"), ("isHold", "Hold") }
+                     : new[] { ("insp_time", "Time"), ("product_id", "Product ID"), ("judge", "Judge"), ("user_id", "User ID") },
+                FormValue<int[]>("GRID_HIST_COL_WIDTH"));
+
+            StyleGrid(grdConnections, FormValue<Font>("GRID_CON_FONT"), FormValue<Font>("GRID_CON_COLUMNHEADER_FONT"), FormValue<int>("GRID_CONN_ROW_HEIGHT"), FormValue<int>("GRID_CONN_COLUMN_HEADER_ROW_HEIGHT"),
+                new[] { ("name1", "Name"), ("state1", "State"), ("name2", "Name"), ("state2", "State") },
+                FormValue<int[]>("GRID_CON_COL_WIDTH"));
+            lock (mConnectStates)
+            {
+                foreach (var tState in mConnectStates)
+                {
+                    ShowConnectState(tState.Key, tState.Value);
+                }
+            }
+        }
+
+        private static void StyleGrid(DataGridView pGrid, Font pFont, Font pHeaderFont, int pRowHeight, int pHeaderHeight, (string Name, string Header)[] pColumns, int[] pWidths)
+        {
+            pGrid.AllowUserToAddRows = false;
+            pGrid.AllowUserToDeleteRows = false;
+            pGrid.AllowUserToResizeRows = false;
+            pGrid.ReadOnly = true;
+            pGrid.RowHeadersVisible = false;
+            pGrid.EnableHeadersVisualStyles = false;
+            pGrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            pGrid.DefaultCellStyle.Font = pFont;
+            pGrid.DefaultCellStyle.BackColor = Color.FromArgb(64, 64, 64);
+            pGrid.DefaultCellStyle.ForeColor = Color.FromArgb(217, 217, 217);
+            pGrid.ColumnHeadersDefaultCellStyle.Font = pHeaderFont;
+            pGrid.ColumnHeadersDefaultCellStyle.BackColor = Color.FromArgb(89, 89, 89);
+            pGrid.ColumnHeadersDefaultCellStyle.ForeColor = Color.FromArgb(217, 217, 217);
+            if (pHeaderHeight > 0)
+            {
+                pGrid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+                pGrid.ColumnHeadersHeight = pHeaderHeight;
+            }
+            pGrid.RowTemplate.Height = pRowHeight;
+            for (int i = 0; i < pColumns.Length; i++)
+            {
+                int tIndex = pGrid.Columns.Add(pColumns[i].Name, pColumns[i].Header);
+                pGrid.Columns[tIndex].Width = pWidths[i];
+                pGrid.Columns[tIndex].SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
+        }
+
+        /// <summary>
+        /// The log list sits in the caption bar, between the window title and lblRemainJob.
+        /// </summary>
+        private void InitLogList()
+        {
+            Label tTitle = Find<Label>("lblWIndowText");
+            int tBar = FormValue<int>("CAPTION_BAR_HEIGHT");
+            int tLeft = tTitle.Right + 8;
+            lstLog = new MyListView
+            {
+                Name = "lstLog",
+                View = View.Details,
+                HeaderStyle = ColumnHeaderStyle.None,
+                FullRowSelect = true,
+                BorderStyle = BorderStyle.None,
+                BackColor = MainForm.BackColor,
+                Font = new Font("맑은 고딕", tBar / 8f),
+                Anchor = AnchorStyles.Top | AnchorStyles.Right,
+                Bounds = new Rectangle(tLeft, 4, lblRemainJob.Left - 8 - tLeft, tBar - 8)
+            };
+            lstLog.Columns.Add(string.Empty, 2000);
+            MainForm.Controls.Add(lstLog);
+
+            // The lines of this run that were written before the window existed.
+            string tFile = Path.Combine(LogManagement.Instance.LogFolder, LogManagement.Instance.Name + ".log");
+            if (File.Exists(tFile))
+            {
+                using (var tReader = new StreamReader(new FileStream(tFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    string[] tLines = tReader.ReadToEnd().Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+                    int tStart = Array.FindLastIndex(tLines, _l => _l.Contains($"Start {LogManagement.Instance.Name} Logger"));
+                    foreach (string tLine in tLines.Skip(Math.Max(0, tStart)).Where(_l => _l.Length > 25))
+                    {
+                        AddLog(tLine.Substring(25), tLine.Contains("[ERROR]") ? Color.Red : Color.FromArgb(217, 217, 217));
+                    }
+                }
+            }
+        }
+
+        private T Find<T>(string pName) where T : Control
+        {
+            return MainForm.Controls.Find(pName, true).OfType<T>().FirstOrDefault();
+        }
+
+        /// <summary>
+        /// A public field or constant of the main window, by name.
+        /// </summary>
+        private T FormValue<T>(string pName)
+        {
+            return (T)MainForm.GetType().GetField(pName).GetValue(MainForm);
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using GALVEVIA.Processor;
+using Xunit;
+
+namespace GALVEVIA.Tests
+{
+    [Collection("Program")]
+    public class StartTests
+    {
+        private readonly ProgramFixture mProgram;
+
+        public StartTests(ProgramFixture pProgram)
+        {
+            mProgram = pProgram;
+        }
+
+        [Fact]
+        public void Manager_with_SystemType_1_builds_the_FHD_main_window_and_echoes_the_start_line()
+        {
+            Assert.IsType<UI.FHD.FrmMain>(mProgram.Manager.MainForm);
+            Assert.Same(mProgram.Manager.MainForm, LogicManagement.Instance.MainForm);
+
+            string tLog = File.ReadAllText(Path.Combine(mProgram.Folder, "TestLog", "GALVEVIA.log"));
+            Assert.Contains("Start GALVEVIA Logger", tLog);
+            var tLogList = (ListView)mProgram.Manager.MainForm.Controls.Find("lstLog", true).Single();
+            Assert.Contains(tLogList.Items.Cast<ListViewItem>(), _i => _i.Text.Contains("Start GALVEVIA Logger"));
+
+            // Nothing listens on the configured ports: both connections are shown down.
+            DataGridView tStates = LogicManagement.Instance.grdConnections;
+            Assert.Equal("N", tStates.Rows[0].Cells[1].Value);
+            Assert.Equal("N", tStates.Rows[0].Cells[3].Value);
+        }
+    }
+}
