@@ -1,8 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using GALVEVIA.Processor;
 using Xunit;
 
@@ -10,12 +7,15 @@ namespace GALVEVIA.Tests
 {
     /// <summary>
     /// Starts the program once, as Program.Main does, from a Config.xml written into a
-    /// temporary working folder. Every test that needs the running program joins this
-    /// collection, so they share the one Manager and run one at a time.
+    /// temporary working folder that points at in-process stand-ins. Every test that needs the
+    /// running program joins this collection, so they share the one Manager and run one at a
+    /// time.
     /// </summary>
-    public sealed class ProgramFixture
+    public sealed class ProgramFixture : IDisposable
     {
         public string Folder { get; }
+
+        public StandInFixture StandIn { get; } = new StandInFixture();
 
         internal Manager Manager { get; }
 
@@ -23,42 +23,34 @@ namespace GALVEVIA.Tests
         {
             Folder = Path.Combine(Path.GetTempPath(), "galvevia-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(Folder, "Config"));
-            File.WriteAllText(Path.Combine(Folder, "Config", "Config.xml"), ConfigXml(FreePort(), FreePort()));
+            string tShipped = File.ReadAllText(Path.Combine(StandInFixture.RepoRoot(), "003_GALVEVIA", "Config", "Config.xml"));
+            File.WriteAllText(Path.Combine(Folder, "Config", "Config.xml"),
+                tShipped.Replace("<LogFolder>Log</LogFolder>", "<LogFolder>TestLog</LogFolder>")
+                        .Replace("=\"127.0.0.1\"", $"=\"{StandIn.SqlAddress}\"")
+                        .Replace("<Host Address=\"" + StandIn.SqlAddress, "<Host Address=\"127.0.0.1")
+                        .Replace("Port=\"5000\"", $"Port=\"{StandIn.HostPort}\""));
             Environment.CurrentDirectory = Folder;
 
             Manager = new Manager();
         }
 
         /// <summary>
-        /// The shipped Config.xml with this run's ports and log folder.
+        /// Waits up to five seconds for the host connection.
         /// </summary>
-        private static string ConfigXml(int pSqlPort, int pHostPort)
+        public void WaitForHost()
         {
-            string tShipped = File.ReadAllText(Path.Combine(RepoRoot(), "003_GALVEVIA", "Config", "Config.xml"));
-            return tShipped.Replace("<LogFolder>Log</LogFolder>", "<LogFolder>TestLog</LogFolder>")
-                           .Replace("Address=\"127.0.0.1\"", $"Address=\"127.0.0.1,{pSqlPort}\"")
-                           .Replace("Address1=\"127.0.0.1\"", $"Address1=\"127.0.0.1,{pSqlPort}\"")
-                           .Replace("Address2=\"127.0.0.1\"", $"Address2=\"127.0.0.1,{pSqlPort}\"")
-                           .Replace("Port=\"5000\"", $"Port=\"{pHostPort}\"");
-        }
-
-        public static int FreePort()
-        {
-            var tListener = new TcpListener(IPAddress.Loopback, 0);
-            tListener.Start();
-            int tPort = ((IPEndPoint)tListener.LocalEndpoint).Port;
-            tListener.Stop();
-            return tPort;
-        }
-
-        public static string RepoRoot()
-        {
-            var tDir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (tDir != null && !File.Exists(Path.Combine(tDir.FullName, "GALVEVIA.sln")))
+            for (int i = 0; i < 50 && !HostManagement.Instance.Connected; i++)
             {
-                tDir = tDir.Parent;
+                System.Threading.Thread.Sleep(100);
             }
-            return tDir?.FullName ?? throw new DirectoryNotFoundException("GALVEVIA.sln");
+            Assert.True(HostManagement.Instance.Connected);
+        }
+
+        public void Dispose()
+        {
+            HostManagement.Instance.SystemExit = true;
+            HostManagement.Instance.Stop(true);
+            StandIn.Dispose();
         }
     }
 

@@ -27,10 +27,10 @@ namespace GALVEVIA.Tests
             var tLogList = (ListView)mProgram.Manager.MainForm.Controls.Find("lstLog", true).Single();
             Assert.Contains(tLogList.Items.Cast<ListViewItem>(), _i => _i.Text.Contains("Start GALVEVIA Logger"));
 
-            // Nothing listens on the configured ports: both connections are shown down.
+            // The stand-ins are up: the database was read at start, and the host connects.
+            mProgram.WaitForHost();
             DataGridView tStates = LogicManagement.Instance.grdConnections;
-            Assert.Equal("N", tStates.Rows[0].Cells[1].Value);
-            Assert.Equal("N", tStates.Rows[0].Cells[3].Value);
+            Assert.Equal(new[] { "DB", "Y", "ROS", "Y" }, tStates.Rows[0].Cells.Cast<DataGridViewCell>().Select(_c => _c.Value));
         }
     }
 }

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using GALVEVIA.MyControl;
 using GALVEVIA.MyData;
@@ -41,12 +44,15 @@ namespace GALVEVIA.Processor
         public WPFTextBox txtNGReason;
         public WPFTextBox txtNGReasonWrite;
 
+        public GALVEVIA.UI.FrmDispImage mFrmDispImage;
+
         public Rectangle[] IMAGE_RECTS;
         public int IMAGE_SEP_LINE_WIDTH;
         public int CHILD_FORM_TOP;
 
+        private GALVEVIA.UI.FrmZoomImage mFrmZoomImage;
         private MyListView lstLog;
-        private Timer mHostStateTimer;
+        private System.Windows.Forms.Timer mHostStateTimer;
         /// <summary>
         /// The last state of each connection, kept from before the window exists.
         /// </summary>
@@ -61,13 +67,13 @@ namespace GALVEVIA.Processor
             switch ((Define.eSystemType)Memory.Instance.SystemType)
             {
                 case Define.eSystemType.Preview:
-                    MainForm = new UI.UHD.FrmMain(rect);
+                    MainForm = new GALVEVIA.UI.UHD.FrmMain(rect);
                     break;
                 case Define.eSystemType.SPC:
-                    MainForm = new UI.FHD.SPC.FrmMain(rect);
+                    MainForm = new GALVEVIA.UI.FHD.SPC.FrmMain(rect);
                     break;
                 default:
-                    MainForm = new UI.FHD.FrmMain(rect);
+                    MainForm = new GALVEVIA.UI.FHD.FrmMain(rect);
                     break;
             }
 
@@ -80,7 +86,7 @@ namespace GALVEVIA.Processor
             lblInspEndNG = Find<Label>("lblInspEndNG");
             lblRemainJob = Find<Label>("lblRemainJob");
             lstNGList = Find<ListBox>("lstNGList");
-            if (MainForm is UI.FHD.SPC.FrmMain)
+            if (MainForm is GALVEVIA.UI.FHD.SPC.FrmMain)
             {
                 BindReasonBoxes();
             }
@@ -91,6 +97,7 @@ namespace GALVEVIA.Processor
 
             InitGrids();
             InitLogList();
+            InitImageViews();
             UpdateInspectionEndText();
             if (prgTimeout != null)
             {
@@ -98,14 +105,14 @@ namespace GALVEVIA.Processor
                 prgTimeout.Reset();
             }
 
-            if (MainForm is UI.FHD.SPC.FrmMain)
+            if (MainForm is GALVEVIA.UI.FHD.SPC.FrmMain)
             {
                 Language.Apply(MainForm);
             }
             WireMainForm();
 
             // The host's state shows as the colour of lblRemainJob.
-            mHostStateTimer = new Timer { Interval = 500 };
+            mHostStateTimer = new System.Windows.Forms.Timer { Interval = 500 };
             mHostStateTimer.Tick += (s, e) => lblRemainJob.ForeColor = HostManagement.Instance.Connected ? Color.Lime : Color.Red;
             mHostStateTimer.Start();
             MainForm.FormClosed += (s, e) => mHostStateTimer.Stop();
@@ -123,7 +130,7 @@ namespace GALVEVIA.Processor
         /// </summary>
         private void BindReasonBoxes()
         {
-            var tForm = (UI.FHD.SPC.FrmMain)MainForm;
+            var tForm = (GALVEVIA.UI.FHD.SPC.FrmMain)MainForm;
             txtNGReason = tForm.txtNGReason;
             txtNGReasonWrite = tForm.txtNGReasonWrite;
         }
@@ -137,6 +144,46 @@ namespace GALVEVIA.Processor
             if (btnExit != null)
             {
                 btnExit.Click += (s, e) => MainForm.Close();
+            }
+        }
+
+        /// <summary>
+        /// Loads the job's images and waits until every load has ended.
+        /// </summary>
+        public async Task WaitImageDown(Job pJob)
+        {
+            ProductManagement.Instance.Create(pJob.Message);
+            await Task.Run(() =>
+            {
+                while (Interlocked.Read(ref ProductManagement.Instance.IsProcessing) > 0)
+                {
+                    Thread.Sleep(10);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Fills the NG reason list ("CODE.text") for the equipment.
+        /// </summary>
+        public void RefreshNGReason(string pEqpID)
+        {
+            try
+            {
+                DBManagement.Instance.Init();
+                if (DBManagement.Instance.IsOpen)
+                {
+                    DataTable dt = DBManagement.Instance.GetData(Queries.SelectNGReason(pEqpID), 0);
+                    lstNGList.DisplayMember = "type_reason";
+                    lstNGList.DataSource = dt;
+                }
+            }
+            catch (Exception e)
+            {
+                LogManagement.Instance.ERROR(e);
+            }
+            finally
+            {
+                DBManagement.Instance.Close();
             }
         }
 
@@ -256,7 +303,7 @@ namespace GALVEVIA.Processor
                 grdInfo.Rows.Add(tPosition.ToString(), string.Empty);
             }
 
-            bool tSpc = MainForm is UI.FHD.SPC.FrmMain;
+            bool tSpc = MainForm is GALVEVIA.UI.FHD.SPC.FrmMain;
             StyleGrid(grdInspHist, FormValue<Font>("GRID_HIST_FONT"), FormValue<Font>("GRID_HIST_COLUMNHEADER_FONT"), FormValue<int>("GRID_HIST_ROW_HEIGHT"), FormValue<int>("GRID_HIST_COLUMN_HEADER_ROW_HEIGHT"),
                 tSpc ? new[] { ("insp_time", "Time"), ("insp_eqp_id", "EQP ID"), ("cell_id", "Cell ID"), ("isHold", "Hold") }
                      : new[] { ("insp_time", "Time"), ("product_id", "Product ID"), ("judge", "Judge"), ("user_id", "User ID") },
@@ -339,6 +386,68 @@ namespace GALVEVIA.Processor
                         AddLog(tLine.Substring(25), tLine.Contains("[ERROR]") ? Color.Red : Color.FromArgb(217, 217, 217));
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// The SPC window shows the product in FrmDispImage over its image area. The others paint
+        /// the images into their cells, and a click on a cell opens it in FrmZoomImage.
+        /// </summary>
+        private void InitImageViews()
+        {
+            mFrmDispImage = new GALVEVIA.UI.FrmDispImage();
+            mFrmZoomImage = new GALVEVIA.UI.FrmZoomImage();
+            Rectangle tArea = FormValue<Rectangle>("IMAGE_AREA_RECT");
+            if (MainForm is GALVEVIA.UI.FHD.SPC.FrmMain)
+            {
+                mFrmDispImage.TopLevel = false;
+                mFrmDispImage.Bounds = tArea;
+                MainForm.Controls.Add(mFrmDispImage);
+                mFrmDispImage.Show();
+                return;
+            }
+
+            MainForm.Paint += (s, e) => PaintImages(e.Graphics);
+            MainForm.MouseDown += (s, e) =>
+            {
+                int tCell = Array.FindIndex(IMAGE_RECTS, _r => _r.Contains(e.Location));
+                if (tCell >= 0 && tCell < ProductManagement.Instance.KeyNames.Count
+                    && ProductManagement.Instance.Images.ContainsKey(ProductManagement.Instance.KeyNames[tCell]))
+                {
+                    mFrmZoomImage.SelImageIndex = tCell;
+                    mFrmZoomImage.Bounds = MainForm.RectangleToScreen(tArea);
+                    if (mFrmZoomImage.Visible)
+                    {
+                        mFrmZoomImage.Invalidate();
+                    }
+                    else
+                    {
+                        mFrmZoomImage.Show(MainForm);
+                    }
+                }
+                else if (mFrmZoomImage.Visible)
+                {
+                    mFrmZoomImage.Hide();
+                }
+            };
+        }
+
+        /// <summary>
+        /// Each loaded image fitted into its cell, keeping its proportions.
+        /// </summary>
+        private void PaintImages(Graphics pGraphics)
+        {
+            ProductManagement tProduct = ProductManagement.Instance;
+            for (int i = 0; i < Math.Min(IMAGE_RECTS.Length, tProduct.KeyNames.Count); i++)
+            {
+                if (!tProduct.Images.TryGetValue(tProduct.KeyNames[i], out Image tImage))
+                {
+                    continue;
+                }
+                Rectangle tCell = IMAGE_RECTS[i];
+                float tScale = Math.Min((float)tCell.Width / tImage.Width, (float)tCell.Height / tImage.Height);
+                var tSize = new SizeF(tImage.Width * tScale, tImage.Height * tScale);
+                pGraphics.DrawImage(tImage, tCell.X + (tCell.Width - tSize.Width) / 2, tCell.Y + (tCell.Height - tSize.Height) / 2, tSize.Width, tSize.Height);
             }
         }
 

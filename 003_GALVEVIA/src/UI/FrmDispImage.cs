@@ -3,7 +3,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using System.Windows.Threading;
 
 namespace GALVEVIA.UI
 {
@@ -460,7 +459,7 @@ namespace GALVEVIA.UI
                                     vScroll.Value = vScroll.Maximum - vScroll.LargeChange;
                                 }
                             }
-                            mImageDrawBound.Y -= vScroll.SmallChange;
+                            mImageDrawBound.Y = -vScroll.Value;
                         }
                         else
                         {

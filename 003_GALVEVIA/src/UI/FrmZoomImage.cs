@@ -492,7 +492,7 @@ namespace GALVEVIA.UI
                             {
                                 vScroll.Value = vScroll.Maximum - vScroll.LargeChange;
                             }
-                            mImageDrawBound.Y -= vScroll.SmallChange;
+                            mImageDrawBound.Y = -vScroll.Value;
                         }
                         else
                         {

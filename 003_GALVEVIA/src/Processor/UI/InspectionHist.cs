@@ -91,7 +91,7 @@ namespace GALVEVIA.Processor.UI
                     ProductManagement.Instance.Create(grdData["message", mCurRow].Value.ToString());
                     Task.Run(() =>
                     {
-                        while (Interlocked.Read(in ProductManagement.Instance.IsProcessing) > 0)
+                        while (Interlocked.Read(ref ProductManagement.Instance.IsProcessing) > 0)
                             Thread.Sleep(1);
                     }).Wait();
                     IEnumerable<Exception> final_result = ProductManagement.Instance.result.Where(_e => _e != null);

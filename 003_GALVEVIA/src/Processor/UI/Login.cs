@@ -21,7 +21,7 @@ namespace GALVEVIA.Processor.UI
 
         public WPFTextBox txtUserID { get; set; }
         public ListBox lstIDList { get; set; }
-        public Button btnShowList { get; set; }
+        public Button btnShowListID { get; set; }
         public Button btnOK { get; set; }
         public Button btnCancel { get; set; }
 
@@ -116,7 +116,7 @@ namespace GALVEVIA.Processor.UI
                 mForm.DialogResult = DialogResult.Cancel;
                 mForm.Close();
             };
-            btnShowList.Click += delegate
+            btnShowListID.Click += delegate
             {
                 lstIDList.Parent.Visible = !lstIDList.Parent.Visible;
                 txtUserID.Focus();
@@ -199,7 +199,7 @@ namespace GALVEVIA.Processor.UI
             {
                 // The list stays open when focus moves to the toggle button, so that the button's
                 // click can close it instead of reopening it.
-                if (!btnShowList.Focused)
+                if (!btnShowListID.Focused)
                 {
                     lstIDList.Parent.Visible = false;
                 }
@@ -278,7 +278,7 @@ namespace GALVEVIA.Processor.UI
             {
                 // The arrow image follows the list's visibility whatever caused the change,
                 // whether the button, a key, a click or losing focus.
-                btnShowList.Image = lstIDList.Parent.Visible ? Resources.Arrow_Up : Resources.Arrow_Dn;
+                btnShowListID.Image = lstIDList.Parent.Visible ? Resources.Arrow_Up : Resources.Arrow_Dn;
             };
             lstIDList.Parent.Paint +=
                 delegate(object sender, PaintEventArgs e)

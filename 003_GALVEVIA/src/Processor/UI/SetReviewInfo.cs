@@ -14,7 +14,6 @@ using GALVEVIA.MyControl;
 using GALVEVIA.Tools;
 using GALVEVIA.UI.FHD;
 using GALVEVIA.UI.UHD;
-using static WELVOBEX.Framework.Logger.LogHelper;
 using TaskScheduler = System.Threading.Tasks.TaskScheduler;
 
 namespace GALVEVIA.Processor.UI
@@ -528,7 +527,7 @@ namespace GALVEVIA.Processor.UI
                 {
                     if (Memory.Instance.StartSoundPlayer is not null)
                     {
-                        Memory.Instance.StartSoundPlayer.Stream.Dispose();
+                        Memory.Instance.StartSoundPlayer.Stream?.Dispose();
                         Memory.Instance.StartSoundPlayer.Stream = null;
                         Memory.Instance.StartSoundPlayer.Dispose();
                     }

@@ -422,8 +422,8 @@ namespace GALVEVIA.Processor.UI
 
             lstGrpList.Parent.VisibleChanged += (sender, e) =>
             {
-                // Forms whose namespace contains "UDH" use the 48-pixel arrow images.
-                if (mForm.GetType().Namespace.Contains("UDH"))
+                // Forms whose namespace contains "UHD" use the 48-pixel arrow images.
+                if (mForm.GetType().Namespace.Contains("UHD"))
                     btnGrpShowList.Image = lstGrpList.Parent.Visible ? Resources.Arrow_Up_48 : Resources.Arrow_Dn_48_Dn;
                 else
                     btnGrpShowList.Image = lstGrpList.Parent.Visible ? Resources.Arrow_Up : Resources.Arrow_Dn;

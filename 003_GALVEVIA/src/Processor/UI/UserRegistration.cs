@@ -1,7 +1,6 @@
 using GALVEVIA.MyControl;
 using GALVEVIA.MyData;
 using GALVEVIA.UI.UHD;
-using GALVEVIA.Utilities;
 
 using System;
 using System.Collections.Generic;
@@ -243,8 +242,8 @@ namespace GALVEVIA.Processor.UI
             lstGrpList.Parent.VisibleChanged += (object sender, EventArgs e) =>
             {
                 // Which arrow images are used depends on whether the form's namespace contains
-                // "UDH".
-                if (mForm.GetType().Namespace.Contains("UDH"))
+                // "UHD".
+                if (mForm.GetType().Namespace.Contains("UHD"))
                     btnGrpShowList.Image = lstGrpList.Parent.Visible ? Properties.Resources.Arrow_Up_48 : Properties.Resources.Arrow_Dn_48_Dn;
                 else
                     btnGrpShowList.Image = lstGrpList.Parent.Visible ? Properties.Resources.Arrow_Up : Properties.Resources.Arrow_Dn;

@@ -1,3 +1,6 @@
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace GALVEVIA.UI.FHD
 {
     partial class FrmInspectionHist

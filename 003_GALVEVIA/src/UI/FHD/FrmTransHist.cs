@@ -1,6 +1,4 @@
-using GALVEVIA.Events;
 using System;
-using System.Windows.Controls;
 using System.Windows.Forms;
 
 namespace GALVEVIA.UI.FHD

@@ -1,4 +1,3 @@
-using WELVOBEX.Framework.Logger;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -195,7 +194,7 @@ namespace GALVEVIA.UI.UHD
 			{
 				// System.Timers.Timer raises Elapsed on a thread-pool thread, so Close must be
 				// marshalled to the UI thread.
-				Invoke(delegate
+				Invoke((Action)delegate
 				{
 					Close();
 				});

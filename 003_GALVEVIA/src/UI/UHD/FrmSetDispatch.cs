@@ -2,7 +2,6 @@ using GALVEVIA.Processor;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ElroLio.Common;
 
 namespace GALVEVIA.UI.UHD
 {

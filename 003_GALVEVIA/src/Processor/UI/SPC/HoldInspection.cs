@@ -135,7 +135,7 @@ namespace GALVEVIA.Processor.UI.SPC
                 {
                     await LogicManagement.Instance.WaitImageDown(mJob);
                 }
-                Memory.Instance.StartSoundPlayer.Play();
+                Memory.Instance.StartSoundPlayer?.Play();
 
                 LogicManagement.Instance.grdInfo[1, (int)InfoPosition.EqpID].SetText(row.Cells["insp_eqp_id"].GetText());
                 LogicManagement.Instance.grdInfo[1, (int)InfoPosition.LotID].SetText(row.Cells["lot_id"].GetText());

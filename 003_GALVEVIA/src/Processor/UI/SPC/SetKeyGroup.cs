@@ -1,9 +1,6 @@
 using WELVOBEX.Framework.DB.MSSQL;
-using GALVEVIA.Database.MSSQL;
 using GALVEVIA.MyControl;
-using GALVEVIA.System;
 using GALVEVIA.Tools;
-using GALVEVIA.Tools.Types;
 using System;
 using System.Drawing;
 using System.Linq;

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using WELVOBEX.Framework.Logger;
 using GALVEVIA.MyControl;
 using GALVEVIA.MyData;
 using GALVEVIA.UI.FHD;

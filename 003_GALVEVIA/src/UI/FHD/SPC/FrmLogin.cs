@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using GALVEVIA.Processor.UI.SPC;
+using GALVEVIA.Processor.UI;
 
 namespace GALVEVIA.UI.FHD.SPC
 {

@@ -1,5 +1,4 @@
-using GALVEVIA.Processor.UI.SPC;
-using GALVEVIA.Common;
+using GALVEVIA.Processor.UI;
 using GALVEVIA.MyControl;
 using System;
 using System.Collections.Generic;
