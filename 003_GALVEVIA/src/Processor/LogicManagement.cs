@@ -136,14 +136,48 @@ namespace GALVEVIA.Processor
         }
 
         /// <summary>
-        /// The buttons and labels of the main window.
+        /// The buttons and labels of the main window. Each window is built only when its button
+        /// is clicked.
         /// </summary>
         private void WireMainForm()
         {
-            Button btnExit = Find<Button>("btnExit");
-            if (btnExit != null)
+            bool tUhd = MainForm is GALVEVIA.UI.UHD.FrmMain;
+            OnClick("btnInspectWindow", CloseChild);
+            OnClick("btnInspHistWindow", () => ShowChild(() => new GALVEVIA.UI.FHD.FrmInspectionHist()));
+            OnClick("btnTransHistWindow", () => ShowChild(() => tUhd ? (Form)new GALVEVIA.UI.UHD.FrmTransHist() : new GALVEVIA.UI.FHD.FrmTransHist()));
+            OnClick("btnExit", () => MainForm.Close());
+        }
+
+        private void OnClick(string pName, Action pAction)
+        {
+            Control tControl = Find<Control>(pName);
+            if (tControl != null)
             {
-                btnExit.Click += (s, e) => MainForm.Close();
+                tControl.Click += (s, e) => pAction();
+            }
+        }
+
+        /// <summary>
+        /// Opens a child window inside the main window below its caption bar, after closing the
+        /// one that was open.
+        /// </summary>
+        private void ShowChild(Func<Form> pCreate)
+        {
+            CloseChild();
+            Form tChild = pCreate();
+            tChild.TopLevel = false;
+            tChild.Location = new Point(0, CHILD_FORM_TOP);
+            tChild.FormClosed += (s, e) => MainForm.Controls.Remove(tChild);
+            MainForm.Controls.Add(tChild);
+            tChild.BringToFront();
+            tChild.Show();
+        }
+
+        private void CloseChild()
+        {
+            foreach (Form tChild in MainForm.Controls.OfType<Form>().Where(_f => _f != mFrmDispImage).ToList())
+            {
+                tChild.Close();
             }
         }
 
