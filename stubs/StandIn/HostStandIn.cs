@@ -257,16 +257,19 @@ namespace StandIn
             return null;
         }
 
-        // Judgement of a held cell: found by UUID, else by J_FILE_NAME + CELL_ID; flag 'Y' marks it judged.
+        // Judgement of a held cell: found by UUID, else by J_FILE_NAME + CELL_ID.
         private string Rend(Dictionary<string, string> f)
         {
             string jdg = Get(f, "PRODUCT_JDG");
             if (jdg != "G" && jdg != "N") return $"PRODUCT_JDG must be G or N, not '{jdg}'.";
             string uuid = Get(f, "UUID");
             string where = uuid.Length > 0 ? "uuid = @uuid" : "j_file_name = @j AND cell_id = @cell";
-            var res = Store.Run($"UPDATE hold_data SET insp_judge = @judge, insp_ng_cause = @cause, flag = 'Y' WHERE {where}",
+            var res = Store.Run($"UPDATE hold_data SET insp_judge = @judge, insp_ng_cause = @cause WHERE {where}",
                 P("@judge", jdg == "G" ? "OK" : "NG", "@cause", Get(f, "INSP_CAUSE"), "@uuid", uuid, "@j", Get(f, "J_FILE_NAME"), "@cell", Get(f, "CELL_ID")));
-            return res.RecordsAffected > 0 ? null : $"No hold row for UUID '{uuid}' / J_FILE_NAME '{Get(f, "J_FILE_NAME")}' CELL_ID '{Get(f, "CELL_ID")}'.";
+            if (res.RecordsAffected == 0) return $"No hold row for UUID '{uuid}' / J_FILE_NAME '{Get(f, "J_FILE_NAME")}' CELL_ID '{Get(f, "CELL_ID")}'.";
+            // IS_HOLD=0 comes with the cell that completes the set: the file's hold is released.
+            if (Get(f, "IS_HOLD") == "0") Store.Run("UPDATE hold_data SET flag = 'N' WHERE j_file_name = @j", P("@j", Get(f, "J_FILE_NAME")));
+            return null;
         }
     }
 }

@@ -40,9 +40,9 @@ INSERT INTO insp_hist (insp_time, eqp_id, lot_id, tray_id, product_id, judge, us
  (datetime('now', 'localtime', '-2 hours'), 'EQP01', 'LOT001', 'TRAY02', 'P0002', 'NG', 'user01', 'INSP_EQP_ID=EQP01 LOT_ID=LOT001 CELL_ID=P0002 IMG_FILE={IMAGES}/sample3.png'),
  (datetime('now', 'localtime', '-1 hours'), 'EQP02', 'LOT002', 'TRAY01', 'P0003', 'NG', 'admin',  'INSP_EQP_ID=EQP02 LOT_ID=LOT002 CELL_ID=P0003 IMG_FILE={IMAGES}/missing.png');
 
--- Held cells: the image is {eqp.ftp_path}/{part of pathnname after DFS_CLUn/}. flag 'N' held, 'Y' judged.
+-- Held cells: the image is {eqp.ftp_path}/{part of pathnname after DFS_CLUn/}. flag 'Y' held, 'N' released.
 INSERT INTO hold_data (insp_time, insp_eqp_id, cell_id, insp_judge, insp_ng_cause, j_file_name, img_create_time, lot_id, uuid, pathnname, flag) VALUES
- (datetime('now', 'localtime', '-50 minutes'), 'EQP01', 'CELL001', 'NG', '', 'J_EQP01_0001', strftime('%Y%m%d%H%M%S', 'now', 'localtime', '-50 minutes'), 'LOT001', 'b3a1c2d4-0001', 'X:/DATA/DFS_CLU1/sample2.png', 'N'),
- (datetime('now', 'localtime', '-49 minutes'), 'EQP01', 'CELL002', 'NG', '', 'J_EQP01_0001', strftime('%Y%m%d%H%M%S', 'now', 'localtime', '-49 minutes'), 'LOT001', 'b3a1c2d4-0002', 'X:/DATA/DFS_CLU1/sample3.png', 'N'),
- (datetime('now', 'localtime', '-40 minutes'), 'EQP02', 'CELL101', 'NG', '', 'J_EQP02_0001', strftime('%Y%m%d%H%M%S', 'now', 'localtime', '-40 minutes'), 'LOT002', 'b3a1c2d4-0101', 'X:/DATA/DFS_CLU2/sample1.png', 'N'),
- (datetime('now', 'localtime', '-90 minutes'), 'EQP01', 'CELL000', 'OK', '', 'J_EQP01_0000', strftime('%Y%m%d%H%M%S', 'now', 'localtime', '-90 minutes'), 'LOT001', 'b3a1c2d4-0000', 'X:/DATA/DFS_CLU1/sample1.png', 'Y');
+ (datetime('now', 'localtime', '-50 minutes'), 'EQP01', 'CELL001', 'NG', '', 'J_EQP01_0001', strftime('%Y%m%d%H%M%S', 'now', 'localtime', '-50 minutes'), 'LOT001', 'b3a1c2d4-0001', 'X:/DATA/DFS_CLU1/sample2.png', 'Y'),
+ (datetime('now', 'localtime', '-49 minutes'), 'EQP01', 'CELL002', 'NG', '', 'J_EQP01_0001', strftime('%Y%m%d%H%M%S', 'now', 'localtime', '-49 minutes'), 'LOT001', 'b3a1c2d4-0002', 'X:/DATA/DFS_CLU1/sample3.png', 'Y'),
+ (datetime('now', 'localtime', '-40 minutes'), 'EQP02', 'CELL101', 'NG', '', 'J_EQP02_0001', strftime('%Y%m%d%H%M%S', 'now', 'localtime', '-40 minutes'), 'LOT002', 'b3a1c2d4-0101', 'X:/DATA/DFS_CLU2/sample1.png', 'Y'),
+ (datetime('now', 'localtime', '-90 minutes'), 'EQP01', 'CELL000', 'OK', '', 'J_EQP01_0000', strftime('%Y%m%d%H%M%S', 'now', 'localtime', '-90 minutes'), 'LOT001', 'b3a1c2d4-0000', 'X:/DATA/DFS_CLU1/sample1.png', 'N');

@@ -64,7 +64,8 @@ CREATE TABLE dispatch_rule (
     review_pc_ip NVARCHAR(50)
 );
 
--- Held cells waiting for a new judgement. flag: 'N' held, 'Y' judged.
+-- Held cells waiting for a new judgement. flag: 'Y' held, 'N' released (the host releases a
+-- file's cells when the last of them is judged).
 -- pathnname holds a DFS_CLUn/ segment; the image is {eqp.ftp_path}/{part after DFS_CLUn/}.
 CREATE TABLE hold_data (
     insp_time       DATETIME,

@@ -104,7 +104,7 @@ namespace GALVEVIA.MyData
         }
 
         /// <summary>
-        /// The held cells (flag 'N') of one judgement file and equipment, with the NAS root of
+        /// The held cells (flag 'Y') of one judgement file and equipment, with the NAS root of
         /// their equipment. insp_time comes as "yyyy-MM-dd HH:mm:ss" text.
         /// </summary>
         public static Query SelectHoldData(string jFileName, string eqpId)
@@ -112,7 +112,7 @@ namespace GALVEVIA.MyData
             var sql = new StringBuilder(
                 "SELECT FORMAT(h.insp_time, 'yyyy-MM-dd HH:mm:ss') AS insp_time, h.insp_eqp_id, h.cell_id, h.insp_judge, " +
                 "h.insp_ng_cause, h.j_file_name, h.img_create_time, h.lot_id, h.uuid, h.pathnname, e.ftp_path " +
-                "FROM hold_data h LEFT JOIN eqp e ON e.eqp_id = h.insp_eqp_id WHERE h.flag = 'N'");
+                "FROM hold_data h LEFT JOIN eqp e ON e.eqp_id = h.insp_eqp_id WHERE h.flag = 'Y'");
             var parameters = new List<SqlParameter>();
             Where(sql, parameters, "h.j_file_name = @j_file_name", "@j_file_name", SqlDbType.NVarChar, jFileName);
             Where(sql, parameters, "h.insp_eqp_id = @insp_eqp_id", "@insp_eqp_id", SqlDbType.NVarChar, eqpId);
@@ -125,7 +125,7 @@ namespace GALVEVIA.MyData
         /// </summary>
         public static Query SelectHoldCount(string jFileName, string eqpId)
         {
-            var sql = new StringBuilder("SELECT @eqp AS insp_eqp_id, flag, COUNT(*) AS cnt FROM hold_data WHERE flag = 'N'");
+            var sql = new StringBuilder("SELECT @eqp AS insp_eqp_id, flag, COUNT(*) AS cnt FROM hold_data WHERE flag = 'Y'");
             var parameters = new List<SqlParameter> { new SqlParameter("@eqp", SqlDbType.NVarChar) { Value = eqpId ?? string.Empty } };
             Where(sql, parameters, "j_file_name = @j_file_name", "@j_file_name", SqlDbType.NVarChar, jFileName);
             Where(sql, parameters, "insp_eqp_id = @insp_eqp_id", "@insp_eqp_id", SqlDbType.NVarChar, eqpId);

@@ -142,10 +142,132 @@ namespace GALVEVIA.Processor
         private void WireMainForm()
         {
             bool tUhd = MainForm is GALVEVIA.UI.UHD.FrmMain;
+            bool tSpc = MainForm is GALVEVIA.UI.FHD.SPC.FrmMain;
             OnClick("btnInspectWindow", CloseChild);
             OnClick("btnInspHistWindow", () => ShowChild(() => new GALVEVIA.UI.FHD.FrmInspectionHist()));
             OnClick("btnTransHistWindow", () => ShowChild(() => tUhd ? (Form)new GALVEVIA.UI.UHD.FrmTransHist() : new GALVEVIA.UI.FHD.FrmTransHist()));
+            OnClick("btnRegUser", () => ShowChild(() => new GALVEVIA.UI.FHD.FrmUserRegistration()));
+            OnClick("btnSystemSetting", () => ShowChild(() => new GALVEVIA.UI.UHD.FrmSetDispatch()));
+            OnClick("lblLoginState", LoginOrLogout);
+            ShowLogin();
+
+            if (!tSpc)
+            {
+                OnClick("btnReviewSetting", () => ShowChild(() => new GALVEVIA.UI.FHD.FrmSetReviewInfo()));
+                return;
+            }
+
+            OnClick("btnReviewSetting", SelectSpcKeyGroup);
+            OnClick("btnRegReason", () => ShowChild(() => new GALVEVIA.UI.FHD.SPC.FrmSetReason()));
+            OnClick("lblHold", () => ShowChild(() =>
+            {
+                var tHold = new GALVEVIA.UI.FHD.SPC.FrmHoldInspection(string.Empty, string.Empty);
+                tHold.FormClosed += (s, e) => ShowHoldCount();
+                return tHold;
+            }));
+            OnClick("lblHoldCount", ShowHoldCount);
             OnClick("btnExit", () => MainForm.Close());
+            MainForm.KeyDown += (s, e) =>
+            {
+                byte tKey = (byte)e.KeyCode;
+                if (tKey == 0)
+                {
+                    return;
+                }
+                if (tKey == Memory.Instance.ShortCutKeys[0])
+                {
+                    RaiseClick(lblInspEndGood);
+                }
+                else if (tKey == Memory.Instance.ShortCutKeys[1])
+                {
+                    RaiseClick(lblInspEndNG);
+                }
+                else if (tKey == Memory.Instance.ShortCutKeys[2])
+                {
+                    lstNGList.Parent.Visible = !lstNGList.Parent.Visible;
+                }
+            };
+            ShowHoldCount();
+        }
+
+        /// <summary>
+        /// The operator login: FrmLogin1 picks the id; a second click logs out.
+        /// </summary>
+        private void LoginOrLogout()
+        {
+            if (GALVEVIA.Processor.UI.Login.USER_ID.Length > 0)
+            {
+                GALVEVIA.Processor.UI.Login.USER_ID = string.Empty;
+            }
+            else
+            {
+                using (var tLogin = new GALVEVIA.UI.FHD.SPC.FrmLogin1())
+                {
+                    if (tLogin.ShowDialog(MainForm) != DialogResult.OK)
+                    {
+                        GALVEVIA.Processor.UI.Login.USER_ID = string.Empty;
+                    }
+                }
+            }
+            ShowLogin();
+        }
+
+        /// <summary>
+        /// lblUserID shows who is logged in, and lblLoginState what a click does next.
+        /// </summary>
+        private void ShowLogin()
+        {
+            Label lblUserID = Find<Label>("lblUserID");
+            Label lblLoginState = Find<Label>("lblLoginState");
+            bool tIn = GALVEVIA.Processor.UI.Login.USER_ID.Length > 0;
+            lblUserID.Text = GALVEVIA.Processor.UI.Login.USER_ID;
+            if (MainForm is GALVEVIA.UI.FHD.SPC.FrmMain)
+            {
+                lblLoginState.Text = tIn ? Language.Logout : Language.Login;
+            }
+            else
+            {
+                lblLoginState.Text = tIn ? "Logout" : "Login";
+            }
+        }
+
+        /// <summary>
+        /// The SPC key group dialog: its OK sets the OK, NG and reason popup keys.
+        /// </summary>
+        private void SelectSpcKeyGroup()
+        {
+            Memory tMemory = Memory.Instance;
+            GALVEVIA.Processor.UI.SPC.SetKeyGroup.Key1 = KeyboardChar.ConvertShort(tMemory.ShortCutKeys[0]);
+            GALVEVIA.Processor.UI.SPC.SetKeyGroup.Key2 = KeyboardChar.ConvertShort(tMemory.ShortCutKeys[1]);
+            GALVEVIA.Processor.UI.SPC.SetKeyGroup.Key3 = KeyboardChar.ConvertShort(tMemory.ShortCutKeys[2]);
+            using (var tKeyGroup = new GALVEVIA.UI.FHD.SPC.FrmSetKeyGroup())
+            {
+                if (tKeyGroup.ShowDialog(MainForm) != DialogResult.OK)
+                {
+                    return;
+                }
+            }
+            string[] tKeys = { GALVEVIA.Processor.UI.SPC.SetKeyGroup.Key1, GALVEVIA.Processor.UI.SPC.SetKeyGroup.Key2, GALVEVIA.Processor.UI.SPC.SetKeyGroup.Key3 };
+            for (int i = 0; i < tKeys.Length; i++)
+            {
+                tMemory.ShortCutKeyNames[i] = tKeys[i];
+                tMemory.ShortCutKeys[i] = KeyboardChar.ConvertByte(tKeys[i]);
+            }
+        }
+
+        private void ShowHoldCount()
+        {
+            (string, string, string, int) tCount = GALVEVIA.Processor.UI.SPC.HoldInspection.GetHoldCount(string.Empty, string.Empty);
+            Find<Label>("lblHoldCount").Text = $"{Language.HoldCount} : {tCount.Item4:#,##0}";
+        }
+
+        /// <summary>
+        /// Raises a label's Click as a mouse click would.
+        /// </summary>
+        private static void RaiseClick(Control pControl)
+        {
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                           .Invoke(pControl, new object[] { EventArgs.Empty });
         }
 
         private void OnClick(string pName, Action pAction)
