@@ -203,6 +203,7 @@ namespace GALVEVIA.Processor
             {
                 using (var tLogin = new GALVEVIA.UI.FHD.SPC.FrmLogin1())
                 {
+                    Language.Apply(tLogin);
                     if (tLogin.ShowDialog(MainForm) != DialogResult.OK)
                     {
                         GALVEVIA.Processor.UI.Login.USER_ID = string.Empty;

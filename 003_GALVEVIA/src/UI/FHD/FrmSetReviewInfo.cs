@@ -70,32 +70,32 @@ namespace GALVEVIA.UI.FHD
             components = new System.ComponentModel.Container();
 
             // Captions on the left, boxes at x 190; one row every 35 px.
-            lblShortcutKey_Side1 = NewLabel("lblShortcutKey_Side1", "Side 1", 15);
-            lblShortcutKey_Side2 = NewLabel("lblShortcutKey_Side2", "Side 2", 50);
-            lblShortcutKey_Top = NewLabel("lblShortcutKey_Top", "Top", 85);
-            lblShortcutKey_Bottom = NewLabel("lblShortcutKey_Bottom", "Bottom", 120);
-            lblShortcutKey_InspEnd = NewLabel("lblShortcutKey_InspEnd", "Inspection End", 155);
-            lblTimeLimit_Judge = NewLabel("lblTimeLimit_Judge", "Judge Time (ms)", 205);
-            lblTimeLimit_Confirm = NewLabel("lblTimeLimit_Confirm", "Confirm Time (s)", 240);
-            lblJudgementStartAlarm = NewLabel("lblJudgementStartAlarm", "Start Alarm", 290);
+            lblShortcutKey_Side1 = FormStyle.Label("lblShortcutKey_Side1", "Side 1", new Point(10, 15), new Size(175, 26));
+            lblShortcutKey_Side2 = FormStyle.Label("lblShortcutKey_Side2", "Side 2", new Point(10, 50), new Size(175, 26));
+            lblShortcutKey_Top = FormStyle.Label("lblShortcutKey_Top", "Top", new Point(10, 85), new Size(175, 26));
+            lblShortcutKey_Bottom = FormStyle.Label("lblShortcutKey_Bottom", "Bottom", new Point(10, 120), new Size(175, 26));
+            lblShortcutKey_InspEnd = FormStyle.Label("lblShortcutKey_InspEnd", "Inspection End", new Point(10, 155), new Size(175, 26));
+            lblTimeLimit_Judge = FormStyle.Label("lblTimeLimit_Judge", "Judge Time (ms)", new Point(10, 205), new Size(175, 26));
+            lblTimeLimit_Confirm = FormStyle.Label("lblTimeLimit_Confirm", "Confirm Time (s)", new Point(10, 240), new Size(175, 26));
+            lblJudgementStartAlarm = FormStyle.Label("lblJudgementStartAlarm", "Start Alarm", new Point(10, 290), new Size(175, 26));
 
             // The key boxes take a key press, not typing: SetReviewInfo writes the key's name on
             // KeyDown, so the boxes are read-only to keep the typed character out.
-            txtShortcutKey_Side1 = NewTextBox("txtShortcutKey_Side1", 13, 150, WPFTextBox.eInputType.Upper, true, 0);
-            txtShortcutKey_Side2 = NewTextBox("txtShortcutKey_Side2", 48, 150, WPFTextBox.eInputType.Upper, true, 1);
-            txtShortcutKey_Top = NewTextBox("txtShortcutKey_Top", 83, 150, WPFTextBox.eInputType.Upper, true, 2);
-            txtShortcutKey_Bottom = NewTextBox("txtShortcutKey_Bottom", 118, 150, WPFTextBox.eInputType.Upper, true, 3);
-            txtShortcutKey_InspEnd = NewTextBox("txtShortcutKey_InspEnd", 153, 150, WPFTextBox.eInputType.Upper, true, 4);
-            txtTimeLimit_Judge = NewTextBox("txtTimeLimit_Judge", 203, 150, WPFTextBox.eInputType.Number, false, 6);
-            txtTimeLimit_Confirm = NewTextBox("txtTimeLimit_Confirm", 238, 150, WPFTextBox.eInputType.Number, false, 7);
+            txtShortcutKey_Side1 = FormStyle.TextBox("txtShortcutKey_Side1", new Point(190, 13), 150, WPFTextBox.eInputType.Upper, true, 0);
+            txtShortcutKey_Side2 = FormStyle.TextBox("txtShortcutKey_Side2", new Point(190, 48), 150, WPFTextBox.eInputType.Upper, true, 1);
+            txtShortcutKey_Top = FormStyle.TextBox("txtShortcutKey_Top", new Point(190, 83), 150, WPFTextBox.eInputType.Upper, true, 2);
+            txtShortcutKey_Bottom = FormStyle.TextBox("txtShortcutKey_Bottom", new Point(190, 118), 150, WPFTextBox.eInputType.Upper, true, 3);
+            txtShortcutKey_InspEnd = FormStyle.TextBox("txtShortcutKey_InspEnd", new Point(190, 153), 150, WPFTextBox.eInputType.Upper, true, 4);
+            txtTimeLimit_Judge = FormStyle.TextBox("txtTimeLimit_Judge", new Point(190, 203), 150, WPFTextBox.eInputType.Number, false, 6);
+            txtTimeLimit_Confirm = FormStyle.TextBox("txtTimeLimit_Confirm", new Point(190, 238), 150, WPFTextBox.eInputType.Number, false, 7);
             // The path comes from the file dialog (btnJudgementStartAlarmSel).
-            txtJudgementStartAlarm = NewTextBox("txtJudgementStartAlarm", 288, 280, WPFTextBox.eInputType.None, true, 8);
+            txtJudgementStartAlarm = FormStyle.TextBox("txtJudgementStartAlarm", new Point(190, 288), 280, WPFTextBox.eInputType.None, true, 8);
 
-            btnSelectKeyGroup = NewButton("btnSelectKeyGroup", "Key Group", new Point(350, 13), new Size(117, 29), 5);
-            btnJudgementStartAlarmSel = NewButton("btnJudgementStartAlarmSel", "...", new Point(475, 288), new Size(40, 29), 9);
-            btnJudgementStartAlarmPlay = NewButton("btnJudgementStartAlarmPlay", "Play", new Point(520, 288), new Size(60, 29), 10);
-            btnSave = NewButton("btnSave", "Save", new Point(340, 345), new Size(117, 29), 11);
-            btnCancel = NewButton("btnCancel", "Cancel", new Point(463, 345), new Size(117, 29), 12);
+            btnSelectKeyGroup = FormStyle.Button("btnSelectKeyGroup", "Key Group", new Point(350, 13), 5);
+            btnJudgementStartAlarmSel = FormStyle.Button("btnJudgementStartAlarmSel", "...", new Point(475, 288), new Size(40, 29), 9);
+            btnJudgementStartAlarmPlay = FormStyle.Button("btnJudgementStartAlarmPlay", "Play", new Point(520, 288), new Size(60, 29), 10);
+            btnSave = FormStyle.Button("btnSave", "Save", new Point(340, 345), 11);
+            btnCancel = FormStyle.Button("btnCancel", "Cancel", new Point(463, 345), 12);
 
             SuspendLayout();
             AutoScaleMode = AutoScaleMode.None;
@@ -119,61 +119,6 @@ namespace GALVEVIA.UI.FHD
             ShowInTaskbar = false;
             Text = "FrmSetReviewInfo";
             ResumeLayout(false);
-        }
-
-        private static Label NewLabel(string name, string text, int y)
-        {
-            return new Label
-            {
-                Font = new Font("맑은 고딕", 12F, FontStyle.Bold, GraphicsUnit.Point),
-                ForeColor = Color.FromArgb(217, 217, 217),
-                Location = new Point(10, y),
-                Name = name,
-                Size = new Size(175, 26),
-                Text = text,
-                TextAlign = ContentAlignment.MiddleRight,
-            };
-        }
-
-        private static WPFTextBox NewTextBox(string name, int y, int width, WPFTextBox.eInputType inputType, bool readOnly, int tabIndex)
-        {
-            return new WPFTextBox
-            {
-                BorderColor = Color.FromArgb(195, 195, 195),
-                BorderThickness = 1D,
-                CaretColor = Color.FromArgb(245, 245, 245),
-                Font = new Font("맑은 고딕", 12F, FontStyle.Regular, GraphicsUnit.Point),
-                HorizontalAlignment = System.Windows.TextAlignment.Left,
-                InputType = inputType,
-                Location = new Point(190, y),
-                MaxLength = 0,
-                Name = name,
-                ReadOnly = readOnly,
-                SelectionBackColor = Color.FromArgb(169, 169, 169),
-                SelectionTextColor = Color.FromArgb(245, 245, 245),
-                Size = new Size(width, 29),
-                TabIndex = tabIndex,
-                TextColor = Color.FromArgb(197, 197, 197),
-                VerticalAlignment = System.Windows.VerticalAlignment.Center,
-            };
-        }
-
-        private static Button NewButton(string name, string text, Point location, Size size, int tabIndex)
-        {
-            return new Button
-            {
-                BackColor = Color.FromArgb(89, 89, 89),
-                Cursor = Cursors.Hand,
-                FlatStyle = FlatStyle.Flat,
-                Font = new Font("맑은 고딕", 12F, FontStyle.Bold, GraphicsUnit.Point),
-                ForeColor = Color.FromArgb(217, 217, 217),
-                Location = location,
-                Name = name,
-                Size = size,
-                TabIndex = tabIndex,
-                Text = text,
-                UseVisualStyleBackColor = false,
-            };
         }
     }
 }

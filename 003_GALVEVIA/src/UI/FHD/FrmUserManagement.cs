@@ -72,161 +72,32 @@ namespace GALVEVIA.UI.FHD
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            lblTitle = new Label();
-            lblGroup = new Label();
-            txtGroup = new WPFTextBox();
-            btnGrpShowList = new Button();
-            lblUserID = new Label();
-            txtUserID = new WPFTextBox();
-            lblPass1 = new Label();
-            txtPass1 = new WPFPasswordBox();
-            lblPass2 = new Label();
-            txtPass2 = new WPFPasswordBox();
-            lblName = new Label();
-            txtName = new WPFTextBox();
-            lblDepart = new Label();
-            txtDepart = new WPFTextBox();
-            lblMemo = new Label();
-            txtMemo = new WPFTextBox();
-            btnOK = new Button();
-            btnCancel = new Button();
-            pnlGrpList = new Panel();
-            lstGrpList = new ListBox();
-            pnlGrpList.SuspendLayout();
-            SuspendLayout();
-
-            void SetCaption(Label pLabel, string pName, string pText, int pTop, int pTabIndex)
-            {
-                pLabel.Font = new Font("맑은 고딕", 12F, FontStyle.Bold, GraphicsUnit.Point);
-                pLabel.ForeColor = Color.FromArgb(217, 217, 217);
-                pLabel.Location = new Point(6, pTop + 2);
-                pLabel.Name = pName;
-                pLabel.Size = new Size(160, 26);
-                pLabel.TabIndex = pTabIndex;
-                pLabel.Text = pText;
-                pLabel.TextAlign = ContentAlignment.MiddleRight;
-            }
-
-            void SetTextBox(WPFTextBox pBox, string pName, int pTop, int pWidth, int pTabIndex, WPFTextBox.eInputType pInputType)
-            {
-                pBox.BorderColor = Color.FromArgb(195, 195, 195);
-                pBox.BorderThickness = 1D;
-                pBox.CaretColor = Color.FromArgb(245, 245, 245);
-                pBox.Font = new Font("맑은 고딕", 12F, FontStyle.Regular, GraphicsUnit.Point);
-                pBox.HorizontalAlignment = System.Windows.TextAlignment.Left;
-                pBox.InputType = pInputType;
-                pBox.Location = new Point(172, pTop);
-                pBox.MaxLength = 0;
-                pBox.Name = pName;
-                pBox.ReadOnly = false;
-                pBox.SelectionBackColor = Color.FromArgb(169, 169, 169);
-                pBox.SelectionTextColor = Color.FromArgb(245, 245, 245);
-                pBox.Size = new Size(pWidth, 29);
-                pBox.TabIndex = pTabIndex;
-                pBox.TextColor = Color.FromArgb(197, 197, 197);
-                pBox.VerticalAlignment = System.Windows.VerticalAlignment.Center;
-            }
-
-            void SetPasswordBox(WPFPasswordBox pBox, string pName, int pTop, int pTabIndex)
-            {
-                pBox.BorderColor = Color.FromArgb(195, 195, 195);
-                pBox.BorderThickness = 1D;
-                pBox.CaretColor = Color.FromArgb(245, 245, 245);
-                pBox.Font = new Font("맑은 고딕", 12F, FontStyle.Regular, GraphicsUnit.Point);
-                pBox.Location = new Point(172, pTop);
-                pBox.MaxLength = 0;
-                pBox.Name = pName;
-                pBox.ReadOnly = false;
-                pBox.SelectionBackColor = Color.FromArgb(169, 169, 169);
-                pBox.SelectionTextColor = Color.FromArgb(245, 245, 245);
-                pBox.Size = new Size(306, 29);
-                pBox.TabIndex = pTabIndex;
-                pBox.TextColor = Color.FromArgb(197, 197, 197);
-                pBox.VerticalAlignment = System.Windows.VerticalAlignment.Center;
-            }
-
-            void SetButton(Button pButton, string pName, string pText, Point pLocation, Size pSize, int pTabIndex)
-            {
-                pButton.BackColor = Color.FromArgb(89, 89, 89);
-                pButton.Cursor = Cursors.Hand;
-                pButton.FlatStyle = FlatStyle.Flat;
-                pButton.Font = new Font("맑은 고딕", 12F, FontStyle.Bold, GraphicsUnit.Point);
-                pButton.ForeColor = Color.FromArgb(217, 217, 217);
-                pButton.Location = pLocation;
-                pButton.Name = pName;
-                pButton.Size = pSize;
-                pButton.TabIndex = pTabIndex;
-                pButton.Text = pText;
-                pButton.UseVisualStyleBackColor = false;
-            }
-
-            // 
             // lblTitle: as wide as the form and centred, so the logic's centring on Load keeps it
             // in place whatever text it sets on Shown.
-            // 
-            lblTitle.Font = new Font("맑은 고딕", 14F, FontStyle.Bold, GraphicsUnit.Point);
-            lblTitle.ForeColor = Color.FromArgb(217, 217, 217);
-            lblTitle.Location = new Point(0, 10);
-            lblTitle.Name = "lblTitle";
-            lblTitle.Size = new Size(500, 30);
-            lblTitle.TabIndex = 20;
-            lblTitle.Text = "User";
-            lblTitle.TextAlign = ContentAlignment.MiddleCenter;
-            // 
-            // rows: caption + box
-            // 
-            SetCaption(lblGroup, "lblGroup", "Group", 55, 21);
-            SetTextBox(txtGroup, "txtGroup", 55, 277, 0, WPFTextBox.eInputType.None);
-            SetButton(btnGrpShowList, "btnGrpShowList", string.Empty, new Point(450, 55), new Size(28, 29), 9);
+            lblTitle = FormStyle.Label("lblTitle", "User", new Point(0, 10), new Size(500, 30), 14F, ContentAlignment.MiddleCenter, 20);
+            // rows: caption at x 6, box at x 172, one every 37 px
+            lblGroup = FormStyle.Label("lblGroup", "Group", new Point(6, 57), new Size(160, 26), tabIndex: 21);
+            txtGroup = FormStyle.TextBox("txtGroup", new Point(172, 55), 277, WPFTextBox.eInputType.None, false, 0);
+            btnGrpShowList = FormStyle.Button("btnGrpShowList", string.Empty, new Point(450, 55), new Size(28, 29), 9);
             btnGrpShowList.Image = Properties.Resources.Arrow_Dn;
             btnGrpShowList.TabStop = false;
-
-            SetCaption(lblUserID, "lblUserID", "User ID", 92, 22);
-            SetTextBox(txtUserID, "txtUserID", 92, 306, 1, WPFTextBox.eInputType.Upper);
-
-            SetCaption(lblPass1, "lblPass1", "Password", 129, 23);
-            SetPasswordBox(txtPass1, "txtPass1", 129, 2);
-
-            SetCaption(lblPass2, "lblPass2", "Confirm PW", 166, 24);
-            SetPasswordBox(txtPass2, "txtPass2", 166, 3);
-
-            SetCaption(lblName, "lblName", "Name", 203, 25);
-            SetTextBox(txtName, "txtName", 203, 306, 4, WPFTextBox.eInputType.None);
-
-            SetCaption(lblDepart, "lblDepart", "Department", 240, 26);
-            SetTextBox(txtDepart, "txtDepart", 240, 306, 5, WPFTextBox.eInputType.None);
-
-            SetCaption(lblMemo, "lblMemo", "Memo", 277, 27);
-            SetTextBox(txtMemo, "txtMemo", 277, 306, 6, WPFTextBox.eInputType.None);
-
-            SetButton(btnOK, "btnOK", "OK", new Point(238, 328), new Size(117, 29), 7);
-            SetButton(btnCancel, "btnCancel", "Cancel", new Point(361, 328), new Size(117, 29), 8);
-            // 
+            lblUserID = FormStyle.Label("lblUserID", "User ID", new Point(6, 94), new Size(160, 26), tabIndex: 22);
+            txtUserID = FormStyle.TextBox("txtUserID", new Point(172, 92), 306, WPFTextBox.eInputType.Upper, false, 1);
+            lblPass1 = FormStyle.Label("lblPass1", "Password", new Point(6, 131), new Size(160, 26), tabIndex: 23);
+            txtPass1 = FormStyle.PasswordBox("txtPass1", new Point(172, 129), 306, 2);
+            lblPass2 = FormStyle.Label("lblPass2", "Confirm PW", new Point(6, 168), new Size(160, 26), tabIndex: 24);
+            txtPass2 = FormStyle.PasswordBox("txtPass2", new Point(172, 166), 306, 3);
+            lblName = FormStyle.Label("lblName", "Name", new Point(6, 205), new Size(160, 26), tabIndex: 25);
+            txtName = FormStyle.TextBox("txtName", new Point(172, 203), 306, WPFTextBox.eInputType.None, false, 4);
+            lblDepart = FormStyle.Label("lblDepart", "Department", new Point(6, 242), new Size(160, 26), tabIndex: 26);
+            txtDepart = FormStyle.TextBox("txtDepart", new Point(172, 240), 306, WPFTextBox.eInputType.None, false, 5);
+            lblMemo = FormStyle.Label("lblMemo", "Memo", new Point(6, 279), new Size(160, 26), tabIndex: 27);
+            txtMemo = FormStyle.TextBox("txtMemo", new Point(172, 277), 306, WPFTextBox.eInputType.None, false, 6);
+            btnOK = FormStyle.Button("btnOK", "OK", new Point(238, 328), 7);
+            btnCancel = FormStyle.Button("btnCancel", "Cancel", new Point(361, 328), 8);
             // pnlGrpList: drops down under txtGroup, hidden until the logic opens it
-            // 
-            pnlGrpList.Controls.Add(lstGrpList);
-            pnlGrpList.Location = new Point(172, 85);
-            pnlGrpList.Name = "pnlGrpList";
-            pnlGrpList.Padding = new Padding(1);
-            pnlGrpList.Size = new Size(306, 46);
-            pnlGrpList.TabIndex = 28;
-            pnlGrpList.Visible = false;
-            // 
-            // lstGrpList
-            // 
-            lstGrpList.BackColor = Color.FromArgb(44, 44, 44);
-            lstGrpList.BorderStyle = BorderStyle.None;
-            lstGrpList.Dock = DockStyle.Fill;
-            lstGrpList.Font = new Font("맑은 고딕", 12F, FontStyle.Regular, GraphicsUnit.Point);
-            lstGrpList.ForeColor = Color.WhiteSmoke;
-            lstGrpList.FormattingEnabled = true;
-            lstGrpList.IntegralHeight = false;
-            lstGrpList.ItemHeight = 21;
-            lstGrpList.Location = new Point(1, 1);
-            lstGrpList.Name = "lstGrpList";
-            lstGrpList.Size = new Size(304, 44);
-            lstGrpList.TabIndex = 0;
-            lstGrpList.TabStop = false;
+            pnlGrpList = FormStyle.DropDownList("pnlGrpList", "lstGrpList", new Point(172, 85), new Size(306, 46), 28, out lstGrpList);
+            SuspendLayout();
             // 
             // FrmUserManagement
             // 

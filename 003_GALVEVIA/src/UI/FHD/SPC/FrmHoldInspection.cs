@@ -53,101 +53,36 @@ namespace GALVEVIA.UI.FHD.SPC
         /// </summary>
         public void InitGrid()
         {
-            grdData.DoubleBuffered(true);
-            grdData.ShowCellToolTips = false;
-            grdData.AllowUserToAddRows = false;
-            grdData.AllowUserToDeleteRows = false;
-            grdData.RowHeadersVisible = false;
-            grdData.AllowUserToOrderColumns = false;
-            grdData.ReadOnly = true;
-            grdData.EditMode = DataGridViewEditMode.EditProgrammatically;
-            grdData.AllowUserToResizeColumns = true;
-            grdData.AllowUserToResizeRows = false;
-            grdData.EnableHeadersVisualStyles = false;
-            grdData.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            grdData.MultiSelect = false;
-
-            grdData.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            grdData.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
-            grdData.ColumnHeadersDefaultCellStyle.Font = new Font("맑은 고딕", 12F, FontStyle.Bold);
-            grdData.ColumnHeadersDefaultCellStyle.BackColor = Color.FromArgb(64, 64, 64);
-            grdData.ColumnHeadersDefaultCellStyle.ForeColor = ForeColor;
-            grdData.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            grdData.ColumnHeadersHeight = 30;
-
-            grdData.Font = new Font("맑은 고딕", 11F, FontStyle.Regular);
-            grdData.RowTemplate.Height = 28;
-            grdData.CellBorderStyle = DataGridViewCellBorderStyle.Single;
-            grdData.DefaultCellStyle.BackColor = Color.FromArgb(89, 89, 89);
-            grdData.DefaultCellStyle.ForeColor = ForeColor;
-            grdData.DefaultCellStyle.SelectionBackColor = ForeColor;
-            grdData.DefaultCellStyle.SelectionForeColor = Color.FromArgb(89, 89, 89);
-            grdData.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            FormStyle.StyleGrid(grdData, ForeColor);
 
             grdData.Columns.AddRange(new DataGridViewColumn[]
             {
-                NewColumn("insp_time", "Inspection Time", 125, true),
-                NewColumn("insp_eqp_id", "EQP ID", 75, true),
-                NewColumn("cell_id", "CELL ID", 135, true),
-                NewColumn("insp_judge", "Judge", 55, true),
-                NewColumn("insp_ng_cause", "NG Cause", 100, true),
-                NewColumn("j_file_name", "J File", 100, false),
-                NewColumn("img_create_time", "Image Time", 100, false),
-                NewColumn("lot_id", "LOT ID", 85, true),
-                NewColumn("uuid", "UUID", 100, false),
-                NewColumn("img_file", "Image File", 100, false),
-                NewColumn("cloudName", "Cloud", 100, false),
-                NewColumn("comp", "Done", 40, false),
+                FormStyle.Column("insp_time", "Inspection Time", 125),
+                FormStyle.Column("insp_eqp_id", "EQP ID", 75),
+                FormStyle.Column("cell_id", "CELL ID", 135),
+                FormStyle.Column("insp_judge", "Judge", 55),
+                FormStyle.Column("insp_ng_cause", "NG Cause", 100),
+                FormStyle.Column("j_file_name", "J File", 100, visible: false),
+                FormStyle.Column("img_create_time", "Image Time", 100, visible: false),
+                FormStyle.Column("lot_id", "LOT ID", 85),
+                FormStyle.Column("uuid", "UUID", 100, visible: false),
+                FormStyle.Column("img_file", "Image File", 100, visible: false),
+                FormStyle.Column("cloudName", "Cloud", 100, visible: false),
+                FormStyle.Column("comp", "Done", 40, visible: false),
             });
-        }
-
-        private static DataGridViewTextBoxColumn NewColumn(string name, string header, int width, bool visible)
-        {
-            return new DataGridViewTextBoxColumn
-            {
-                Name = name,
-                HeaderText = header,
-                Width = width,
-                Visible = visible,
-                SortMode = DataGridViewColumnSortMode.NotSortable,
-            };
         }
 
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
 
-            label1 = new Label
-            {
-                Font = new Font("맑은 고딕", 12F, FontStyle.Bold, GraphicsUnit.Point),
-                ForeColor = Color.FromArgb(217, 217, 217),
-                Location = new Point(3, 10),
-                Name = "label1",
-                Size = new Size(120, 26),
-                Text = "Total Count",
-                TextAlign = ContentAlignment.MiddleLeft,
-            };
-            lblTotCount = new Label
-            {
-                Font = new Font("맑은 고딕", 12F, FontStyle.Bold, GraphicsUnit.Point),
-                ForeColor = Color.FromArgb(217, 217, 217),
-                Location = new Point(125, 10),
-                Name = "lblTotCount",
-                Size = new Size(200, 26),
-                Text = "0",
-                TextAlign = ContentAlignment.MiddleLeft,
-            };
+            label1 = FormStyle.Label("label1", "Total Count", new Point(3, 10), new Size(120, 26), 12F, ContentAlignment.MiddleLeft);
+            lblTotCount = FormStyle.Label("lblTotCount", "0", new Point(125, 10), new Size(200, 26), 12F, ContentAlignment.MiddleLeft);
 
             grdData = new DataGridView();
             ((System.ComponentModel.ISupportInitialize)grdData).BeginInit();
             grdData.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            grdData.BackgroundColor = Color.FromArgb(89, 89, 89);
-            grdData.BorderStyle = BorderStyle.None;
-            grdData.GridColor = Color.FromArgb(126, 126, 126);
-            grdData.Location = new Point(0, 45);
-            grdData.Name = "grdData";
-            grdData.Size = new Size(594, 628);
-            grdData.TabIndex = 0;
+            FormStyle.PlaceGrid(grdData, "grdData", new Point(0, 45), new Size(594, 628), 0);
 
             SuspendLayout();
             AutoScaleMode = AutoScaleMode.None;

@@ -61,47 +61,12 @@ namespace GALVEVIA.UI.FHD.SPC
         /// </summary>
         public void InitGrid()
         {
-            grdData.DoubleBuffered(true);
+            FormStyle.StyleGrid(grdData, ForeColor);
             grdData.AutoGenerateColumns = false;
-            grdData.ShowCellToolTips = false;
-            grdData.AllowUserToAddRows = false;
-            grdData.AllowUserToDeleteRows = false;
-            grdData.RowHeadersVisible = false;
-            grdData.AllowUserToOrderColumns = false;
-            grdData.ReadOnly = true;
-            grdData.EditMode = DataGridViewEditMode.EditProgrammatically;
-            grdData.AllowUserToResizeColumns = true;
-            grdData.AllowUserToResizeRows = false;
-            grdData.EnableHeadersVisualStyles = false;
-            grdData.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            grdData.MultiSelect = false;
-
-            grdData.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            grdData.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
-            grdData.ColumnHeadersDefaultCellStyle.Font = new Font("맑은 고딕", 12F, FontStyle.Bold);
-            grdData.ColumnHeadersDefaultCellStyle.BackColor = Color.FromArgb(64, 64, 64);
-            grdData.ColumnHeadersDefaultCellStyle.ForeColor = ForeColor;
-            grdData.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            grdData.ColumnHeadersHeight = 30;
-
-            grdData.Font = new Font("맑은 고딕", 11F, FontStyle.Regular);
-            grdData.RowTemplate.Height = 28;
-            grdData.CellBorderStyle = DataGridViewCellBorderStyle.Single;
-            grdData.DefaultCellStyle.BackColor = Color.FromArgb(89, 89, 89);
-            grdData.DefaultCellStyle.ForeColor = ForeColor;
-            grdData.DefaultCellStyle.SelectionBackColor = ForeColor;
-            grdData.DefaultCellStyle.SelectionForeColor = Color.FromArgb(89, 89, 89);
-            grdData.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
             var columns = new DataGridViewTextBoxColumn[]
             {
-                new DataGridViewTextBoxColumn
-                {
-                    Name = "r_type",
-                    HeaderText = "Defect Type",
-                    Width = 160,
-                    SortMode = DataGridViewColumnSortMode.NotSortable,
-                },
+                FormStyle.Column("r_type", "Defect Type", 160),
                 new DataGridViewTextBoxColumn
                 {
                     Name = "reason",
@@ -121,27 +86,21 @@ namespace GALVEVIA.UI.FHD.SPC
         {
             components = new System.ComponentModel.Container();
 
-            lblWIndowText = NewLabel("lblWIndowText", "NG Reason Registration", new Point(10, 8), new Size(400, 30), 14F, ContentAlignment.MiddleLeft);
-            label2 = NewLabel("label2", "Defect Type", new Point(3, 50), new Size(120, 26), 12F, ContentAlignment.MiddleRight);
-            label4 = NewLabel("label4", "Reason", new Point(3, 85), new Size(120, 26), 12F, ContentAlignment.MiddleRight);
+            lblWIndowText = FormStyle.Label("lblWIndowText", "NG Reason Registration", new Point(10, 8), new Size(400, 30), 14F, ContentAlignment.MiddleLeft);
+            label2 = FormStyle.Label("label2", "Defect Type", new Point(3, 50), new Size(120, 26), 12F, ContentAlignment.MiddleRight);
+            label4 = FormStyle.Label("label4", "Reason", new Point(3, 85), new Size(120, 26), 12F, ContentAlignment.MiddleRight);
 
-            txtType = NewTextBox("txtType", new Point(128, 48), new Size(220, 29), WPFTextBox.eInputType.Upper, 0);
-            txtReason = NewTextBox("txtReason", new Point(128, 83), new Size(460, 29), WPFTextBox.eInputType.None, 1);
+            txtType = FormStyle.TextBox("txtType", new Point(128, 48), 220, WPFTextBox.eInputType.Upper, false, 0);
+            txtReason = FormStyle.TextBox("txtReason", new Point(128, 83), 460, WPFTextBox.eInputType.None, false, 1);
 
-            btnAddReason = NewButton("btnAddReason", "Add", new Point(225, 122), 2);
-            btnDeleteReason = NewButton("btnDeleteReason", "Delete", new Point(348, 122), 3);
-            btnClose = NewButton("btnClose", "Close", new Point(471, 122), 4);
+            btnAddReason = FormStyle.Button("btnAddReason", "Add", new Point(225, 122), 2);
+            btnDeleteReason = FormStyle.Button("btnDeleteReason", "Delete", new Point(348, 122), 3);
+            btnClose = FormStyle.Button("btnClose", "Close", new Point(471, 122), 4);
 
             grdData = new DataGridView();
             ((System.ComponentModel.ISupportInitialize)grdData).BeginInit();
             grdData.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            grdData.BackgroundColor = Color.FromArgb(89, 89, 89);
-            grdData.BorderStyle = BorderStyle.None;
-            grdData.GridColor = Color.FromArgb(126, 126, 126);
-            grdData.Location = new Point(0, 165);
-            grdData.Name = "grdData";
-            grdData.Size = new Size(594, 508);
-            grdData.TabIndex = 5;
+            FormStyle.PlaceGrid(grdData, "grdData", new Point(0, 165), new Size(594, 508), 5);
 
             SuspendLayout();
             AutoScaleMode = AutoScaleMode.None;
@@ -159,61 +118,6 @@ namespace GALVEVIA.UI.FHD.SPC
             Text = "FrmSetReason";
             ((System.ComponentModel.ISupportInitialize)grdData).EndInit();
             ResumeLayout(false);
-        }
-
-        private static Label NewLabel(string name, string text, Point location, Size size, float fontSize, ContentAlignment align)
-        {
-            return new Label
-            {
-                Font = new Font("맑은 고딕", fontSize, FontStyle.Bold, GraphicsUnit.Point),
-                ForeColor = Color.FromArgb(217, 217, 217),
-                Location = location,
-                Name = name,
-                Size = size,
-                Text = text,
-                TextAlign = align,
-            };
-        }
-
-        private static WPFTextBox NewTextBox(string name, Point location, Size size, WPFTextBox.eInputType inputType, int tabIndex)
-        {
-            return new WPFTextBox
-            {
-                BorderColor = Color.FromArgb(195, 195, 195),
-                BorderThickness = 1D,
-                CaretColor = Color.FromArgb(245, 245, 245),
-                Font = new Font("맑은 고딕", 12F, FontStyle.Regular, GraphicsUnit.Point),
-                HorizontalAlignment = System.Windows.TextAlignment.Left,
-                InputType = inputType,
-                Location = location,
-                MaxLength = 0,
-                Name = name,
-                ReadOnly = false,
-                SelectionBackColor = Color.FromArgb(169, 169, 169),
-                SelectionTextColor = Color.FromArgb(245, 245, 245),
-                Size = size,
-                TabIndex = tabIndex,
-                TextColor = Color.FromArgb(197, 197, 197),
-                VerticalAlignment = System.Windows.VerticalAlignment.Center,
-            };
-        }
-
-        private static Button NewButton(string name, string text, Point location, int tabIndex)
-        {
-            return new Button
-            {
-                BackColor = Color.FromArgb(89, 89, 89),
-                Cursor = Cursors.Hand,
-                FlatStyle = FlatStyle.Flat,
-                Font = new Font("맑은 고딕", 12F, FontStyle.Bold, GraphicsUnit.Point),
-                ForeColor = Color.FromArgb(217, 217, 217),
-                Location = location,
-                Name = name,
-                Size = new Size(117, 29),
-                TabIndex = tabIndex,
-                Text = text,
-                UseVisualStyleBackColor = false,
-            };
         }
     }
 }
