@@ -30,6 +30,8 @@ namespace GALVEVIA.Tests
                         .Replace("<Host Address=\"" + StandIn.SqlAddress, "<Host Address=\"127.0.0.1")
                         .Replace("Port=\"5000\"", $"Port=\"{StandIn.HostPort}\""));
             Environment.CurrentDirectory = Folder;
+            // An operator for the login list that Memory reads at start.
+            StandIn.Store.Run("INSERT INTO users (user_id, user_pw, name, group_i) VALUES ('OP01', '', 'Operator', 9)");
 
             Manager = new Manager();
         }

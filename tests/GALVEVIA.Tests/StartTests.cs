@@ -27,6 +27,11 @@ namespace GALVEVIA.Tests
             var tLogList = (ListView)mProgram.Manager.MainForm.Controls.Find("lstLog", true).Single();
             Assert.Contains(tLogList.Items.Cast<ListViewItem>(), _i => _i.Text.Contains("Start GALVEVIA Logger"));
 
+            // Config.xml's settings and the user list reached Memory.
+            Assert.Equal(new byte[] { (byte)Keys.F1, (byte)Keys.F2, (byte)Keys.F3, (byte)Keys.F4, (byte)Keys.F5 }, Memory.Instance.ShortCutKeys);
+            Assert.Equal("Inspection End (F5)", LogicManagement.Instance.lblInspEnd.Text);
+            Assert.Equal(new[] { "OP01" }, Memory.Instance.UserIDList);
+
             // The stand-ins are up: the database was read at start, and the host connects.
             mProgram.WaitForHost();
             DataGridView tStates = LogicManagement.Instance.grdConnections;
