@@ -26,19 +26,18 @@ namespace GALVEVIA
             // its own, while Manager loads. Manager closes it through CloseWait.
             if (ReadSystemType() == (int)Define.eSystemType.Preview)
             {
-                using (var tShown = new ManualResetEventSlim())
+                // Not disposed: a FrmWait shown after the wait below has timed out still sets it.
+                var tShown = new ManualResetEventSlim();
+                var tThread = new Thread(() =>
                 {
-                    var tThread = new Thread(() =>
-                    {
-                        mFrmWait = new FrmWait();
-                        mFrmWait.Shown += (s, e) => tShown.Set();
-                        Application.Run(mFrmWait);
-                    });
-                    tThread.IsBackground = true;
-                    tThread.SetApartmentState(ApartmentState.STA);
-                    tThread.Start();
-                    tShown.Wait(5000);
-                }
+                    mFrmWait = new FrmWait();
+                    mFrmWait.Shown += (s, e) => tShown.Set();
+                    Application.Run(mFrmWait);
+                });
+                tThread.IsBackground = true;
+                tThread.SetApartmentState(ApartmentState.STA);
+                tThread.Start();
+                tShown.Wait(5000);
             }
 
             Application.Run(new Manager());

@@ -14,9 +14,7 @@ namespace StandIn
 {
     public sealed class HostStandIn : Listener
     {
-        public HostStandIn(string dbFile, int port = 0) : base(new Store(dbFile), true, port) { }
-
-        public HostStandIn(Store store, int port = 0) : base(store, false, port) { }
+        public HostStandIn(Store store, int port = 0) : base(store, port) { }
 
         protected override void Serve(NetworkStream stream)
         {
@@ -264,11 +262,10 @@ namespace StandIn
             if (jdg != "G" && jdg != "N") return $"PRODUCT_JDG must be G or N, not '{jdg}'.";
             string uuid = Get(f, "UUID");
             string where = uuid.Length > 0 ? "uuid = @uuid" : "j_file_name = @j AND cell_id = @cell";
-            var res = Store.Run($"UPDATE hold_data SET insp_judge = @judge, insp_ng_cause = @cause WHERE {where}",
+            // A cell leaves the hold once its judgement is recorded, whichever file it belongs to.
+            var res = Store.Run($"UPDATE hold_data SET insp_judge = @judge, insp_ng_cause = @cause, flag = 'N' WHERE {where}",
                 P("@judge", jdg == "G" ? "OK" : "NG", "@cause", Get(f, "INSP_CAUSE"), "@uuid", uuid, "@j", Get(f, "J_FILE_NAME"), "@cell", Get(f, "CELL_ID")));
             if (res.RecordsAffected == 0) return $"No hold row for UUID '{uuid}' / J_FILE_NAME '{Get(f, "J_FILE_NAME")}' CELL_ID '{Get(f, "CELL_ID")}'.";
-            // IS_HOLD=0 comes with the cell that completes the set: the file's hold is released.
-            if (Get(f, "IS_HOLD") == "0") Store.Run("UPDATE hold_data SET flag = 'N' WHERE j_file_name = @j", P("@j", Get(f, "J_FILE_NAME")));
             return null;
         }
     }

@@ -11,7 +11,6 @@ namespace StandIn
     public abstract class Listener : IDisposable
     {
         protected readonly Store Store;
-        private readonly bool mOwnsStore;
         private readonly int mRequestedPort;
         private TcpListener mListener;
         private readonly List<TcpClient> mClients = new List<TcpClient>();
@@ -19,10 +18,9 @@ namespace StandIn
         /// <summary>The port listened on; after Start it is the real one (also when 0 asked for a free port).</summary>
         public int Port { get; private set; }
 
-        protected Listener(Store store, bool ownsStore, int port)
+        protected Listener(Store store, int port)
         {
             Store = store;
-            mOwnsStore = ownsStore;
             Port = mRequestedPort = port;
         }
 
@@ -68,7 +66,6 @@ namespace StandIn
                 foreach (var c in mClients) c.Close();
                 mClients.Clear();
             }
-            if (mOwnsStore) Store.Dispose();
         }
     }
 }

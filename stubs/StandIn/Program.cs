@@ -10,14 +10,13 @@ namespace StandIn
     {
         private const string Usage =
             "StandIn [--port N (1433)] [--host-port N (5000)] [--db FILE (standin.db)]\n" +
-            "        [--schema FILE (003_GALVEVIA/src/Database/Schema.sql)] [--seed FILE (stubs/StandIn/seed.sql) | --no-seed]\n" +
+            "        [--schema FILE (003_GALVEVIA/src/Database/Schema.sql)] [--seed FILE (stubs/StandIn/seed.sql)]\n" +
             "Relative default paths are looked up from the working directory and the program's folder upwards.";
 
         public static int Main(string[] args)
         {
             int port = 1433, hostPort = 5000;
             string db = "standin.db", schema = null, seed = null;
-            bool noSeed = false;
             try
             {
                 for (int i = 0; i < args.Length; i++)
@@ -28,12 +27,11 @@ namespace StandIn
                         case "--db": db = args[++i]; break;
                         case "--schema": schema = args[++i]; break;
                         case "--seed": seed = args[++i]; break;
-                        case "--no-seed": noSeed = true; break;
                         case "-h": case "--help": Console.WriteLine(Usage); return 0;
                         default: throw new ArgumentException("unknown option " + args[i]);
                     }
                 schema = schema ?? FindUp("003_GALVEVIA/src/Database/Schema.sql");
-                seed = noSeed ? null : seed ?? FindUp("stubs/StandIn/seed.sql");
+                seed = seed ?? FindUp("stubs/StandIn/seed.sql");
             }
             catch (Exception ex)
             {
@@ -42,7 +40,7 @@ namespace StandIn
             }
 
             Store.CreateDatabase(db, schema, seed);
-            Console.WriteLine($"Database {Path.GetFullPath(db)} made from {schema}" + (seed != null ? $" and {seed}" : ""));
+            Console.WriteLine($"Database {Path.GetFullPath(db)} made from {schema} and {seed}");
             var store = new Store(db);
             var sql = new SqlServerStandIn(store, port);
             sql.Start();

@@ -14,11 +14,8 @@ namespace StandIn
     {
         private const string ServerName = "STANDIN";
 
-        /// <summary>Serves the given SQLite file (it opens and later closes its own connection).</summary>
-        public SqlServerStandIn(string dbFile, int port = 0) : base(new Store(dbFile), true, port) { }
-
         /// <summary>Serves a store shared with other listeners.</summary>
-        public SqlServerStandIn(Store store, int port = 0) : base(store, false, port) { }
+        public SqlServerStandIn(Store store, int port = 0) : base(store, port) { }
 
         /// <summary>State of one client connection.</summary>
         private sealed class Session

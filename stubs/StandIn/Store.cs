@@ -144,7 +144,7 @@ namespace StandIn
 
         /// <summary>
         /// Splits a T-SQL batch into statements at ';' outside quotes, brackets and comments. Drops
-        /// comments, turns N'..' into '..', and rewrites a leading "SELECT TOP n" as "... LIMIT n" and ISNULL( as IFNULL(.
+        /// comments and turns N'..' into '..'.
         /// </summary>
         public static List<string> SplitBatch(string batch)
         {
@@ -190,18 +190,11 @@ namespace StandIn
 
         private static bool IsWordChar(char c) => char.IsLetterOrDigit(c) || c == '_' || c == '@' || c == '#';
 
-        private static readonly Regex IsNullRx = new Regex(@"\bISNULL\s*\(", RegexOptions.IgnoreCase);
-        private static readonly Regex TopRx = new Regex(@"^\s*SELECT\s+(DISTINCT\s+)?TOP\s*\(?\s*(\d+)\s*\)?\s", RegexOptions.IgnoreCase);
-
         private static void Add(List<string> list, StringBuilder sb)
         {
             string s = sb.ToString().Trim();
             sb.Clear();
-            if (s.Length == 0) return;
-            var m = TopRx.Match(s);
-            if (m.Success) s = "SELECT " + m.Groups[1].Value + s.Substring(m.Length) + " LIMIT " + m.Groups[2].Value;
-            s = IsNullRx.Replace(s, "IFNULL("); // ISNULL is an operator keyword in SQLite
-            list.Add(s);
+            if (s.Length > 0) list.Add(s);
         }
 
         public void Dispose() => mConn.Dispose();

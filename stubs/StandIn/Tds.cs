@@ -13,10 +13,8 @@ namespace StandIn
     {
         public byte Type;
         public int Len;          // byte length, 0xFFFF for a (max) type
-        public byte Prec, Scale;
-        public bool Fixed;       // fixed-length type: the value has no length prefix
         public bool ByteLen;     // value has a one-byte length prefix
-        public bool Plp => Len == 0xFFFF && !Fixed && !ByteLen;
+        public bool Plp => Len == 0xFFFF && !ByteLen;
     }
 
     /// <summary>Reads and writes whole TDS messages (one or more packets) on a stream.</summary>
@@ -95,25 +93,15 @@ namespace StandIn
 
         public static string ReadUcs2(BinaryReader r, int chars) => Encoding.Unicode.GetString(r.ReadBytes(chars * 2));
 
+        /// <summary>The types the engine's parameters and SqlBulkCopy send for this schema.</summary>
         public static TdsType ReadTypeInfo(BinaryReader r)
         {
             var t = new TdsType { Type = r.ReadByte() };
             switch (t.Type)
             {
-                case 0x1F: t.Fixed = true; break;                                       // NULL
-                case 0x30: case 0x32: t.Fixed = true; t.Len = 1; break;                 // tinyint, bit
-                case 0x34: t.Fixed = true; t.Len = 2; break;                            // smallint
-                case 0x38: case 0x3A: case 0x3B: t.Fixed = true; t.Len = 4; break;      // int, smalldatetime, real
-                case 0x3D: case 0x3E: case 0x7F: t.Fixed = true; t.Len = 8; break;      // datetime, float, bigint
-                case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x24:                  // intn, bitn, fltn, datetimn, guid
-                    t.ByteLen = true; t.Len = r.ReadByte(); break;
-                case 0x6A: case 0x6C:                                                   // decimal, numeric
-                    t.ByteLen = true; t.Len = r.ReadByte(); t.Prec = r.ReadByte(); t.Scale = r.ReadByte(); break;
-                case 0x28: t.ByteLen = true; break;                                     // date
-                case 0x29: case 0x2A: t.ByteLen = true; t.Scale = r.ReadByte(); break;  // time, datetime2
-                case 0xA5: case 0xAD: t.Len = r.ReadUInt16(); break;                    // varbinary, binary
-                case 0xA7: case 0xAF: case 0xE7: case 0xEF:                             // varchar, char, nvarchar, nchar
-                    t.Len = r.ReadUInt16(); r.ReadBytes(5); break;
+                case 0x26: case 0x6F: t.ByteLen = true; t.Len = r.ReadByte(); break;   // intn, datetimn
+                case 0xA5: t.Len = r.ReadUInt16(); break;                               // varbinary
+                case 0xE7: t.Len = r.ReadUInt16(); r.ReadBytes(5); break;               // nvarchar
                 default: throw new NotSupportedException($"TDS type 0x{t.Type:X2} is not supported by the stand-in.");
             }
             return t;
@@ -123,35 +111,17 @@ namespace StandIn
         public static object ReadValue(BinaryReader r, TdsType t)
         {
             byte[] raw;
-            if (t.Fixed) raw = r.ReadBytes(t.Len);
-            else if (t.ByteLen) { int n = r.ReadByte(); if (n == 0) return null; raw = r.ReadBytes(n); }
+            if (t.ByteLen) { int n = r.ReadByte(); if (n == 0) return null; raw = r.ReadBytes(n); }
             else if (t.Plp) { raw = ReadPlp(r); if (raw == null) return null; }
             else { int n = r.ReadUInt16(); if (n == 0xFFFF) return null; raw = r.ReadBytes(n); }
-            if (t.Type == 0x1F) return null;
             switch (t.Type)
             {
-                case 0x30: case 0x34: case 0x38: case 0x7F: case 0x26:
-                    return raw.Length == 1 ? raw[0] : raw.Length == 2 ? BitConverter.ToInt16(raw, 0)
-                        : raw.Length == 4 ? (long)BitConverter.ToInt32(raw, 0) : BitConverter.ToInt64(raw, 0);
-                case 0x32: case 0x68: return raw[0] != 0 ? 1L : 0L;
-                case 0x3B: case 0x3E: case 0x6D:
-                    return raw.Length == 4 ? (double)BitConverter.ToSingle(raw, 0) : BitConverter.ToDouble(raw, 0);
-                case 0x3A: case 0x3D: case 0x6F: return Store.FormatDate(DecodeDateTime(raw));
-                case 0x28: return DecodeDate(raw, 0).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
-                case 0x29: return new DateTime(DecodeTime(raw, raw.Length, t.Scale)).ToString("HH:mm:ss.fffffff", CultureInfo.InvariantCulture);
-                case 0x2A: return Store.FormatDate(DecodeDate(raw, raw.Length - 3).AddTicks(DecodeTime(raw, raw.Length - 3, t.Scale)));
-                case 0x6A: case 0x6C:
-                    double m = 0;
-                    for (int i = raw.Length - 1; i >= 1; i--) m = m * 256 + raw[i];
-                    return (raw[0] == 1 ? 1 : -1) * m / Math.Pow(10, t.Scale);
-                case 0x24: return new Guid(raw).ToString();
-                case 0xE7: case 0xEF: return Encoding.Unicode.GetString(raw);
-                case 0xA7: case 0xAF: return Latin1.GetString(raw);
-                default: return raw; // binary
+                case 0x26: return raw.Length == 4 ? BitConverter.ToInt32(raw, 0) : BitConverter.ToInt64(raw, 0);
+                case 0x6F: return Store.FormatDate(DecodeDateTime(raw));
+                case 0xE7: return Encoding.Unicode.GetString(raw);
+                default: return raw; // varbinary
             }
         }
-
-        private static readonly Encoding Latin1 = Encoding.GetEncoding(28591);
 
         private static byte[] ReadPlp(BinaryReader r)
         {
@@ -164,20 +134,8 @@ namespace StandIn
 
         private static DateTime DecodeDateTime(byte[] raw)
         {
-            if (raw.Length == 4) // smalldatetime: days, minutes
-                return Epoch1900.AddDays(BitConverter.ToUInt16(raw, 0)).AddMinutes(BitConverter.ToUInt16(raw, 2));
             long ms = (long)Math.Round(BitConverter.ToUInt32(raw, 4) / 0.3);
             return Epoch1900.AddDays(BitConverter.ToInt32(raw, 0)).AddMilliseconds(ms);
-        }
-
-        private static DateTime DecodeDate(byte[] raw, int at) => DateTime.MinValue.AddDays(raw[at] | raw[at + 1] << 8 | raw[at + 2] << 16);
-
-        private static long DecodeTime(byte[] raw, int len, int scale)
-        {
-            long v = 0;
-            for (int i = len - 1; i >= 0; i--) v = (v << 8) | raw[i];
-            for (int i = scale; i < 7; i++) v *= 10;
-            return v; // ticks (100 ns)
         }
 
         // ---- writing ----

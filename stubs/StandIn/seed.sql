@@ -4,10 +4,10 @@
 -- {IMAGES} is replaced, when the seed is loaded, by the absolute path of the images/ folder beside this
 -- file, so image paths resolve whatever the working directory of GALVEVIA is.
 
--- admin / admin123 and user01 / user123; user_pw = lowercase hex SHA-256 of the UTF-8 password.
+-- ADMIN / admin123 and USER01 / user123 (ids in capitals, as the id boxes type them); user_pw = lowercase hex SHA-256 of the UTF-8 password.
 INSERT INTO users (user_id, user_pw, name, depart, group_i, cr_time, login_time, comment) VALUES
- ('admin',  '240be518fabd2724ddb6f04eeb1da5967448d7e831c08c8fa822809f74c720a9', 'Administrator', 'QA',         1, datetime('now', 'localtime', '-2 days'), NULL, 'first administrator'),
- ('user01', 'e606e38b0d8c19b24cf0ee3808183162ea7cd63ff7912dbb22b5e803286b4446', 'Operator One',  'Production', 9, datetime('now', 'localtime', '-1 days'), NULL, 'operator');
+ ('ADMIN',  '240be518fabd2724ddb6f04eeb1da5967448d7e831c08c8fa822809f74c720a9', 'Administrator', 'QA',         1, datetime('now', 'localtime', '-2 days'), NULL, 'first administrator'),
+ ('USER01', 'e606e38b0d8c19b24cf0ee3808183162ea7cd63ff7912dbb22b5e803286b4446', 'Operator One',  'Production', 9, datetime('now', 'localtime', '-1 days'), NULL, 'operator');
 
 INSERT INTO eqp (eqp_id, ftp_path, comment) VALUES
  ('EQP01', '{IMAGES}', 'line 1 vision'),
@@ -31,14 +31,14 @@ INSERT INTO review_info (limit_time_judge, limit_time_confirm, shortcut_key, sou
  (3000, 2, '112,113,114,115,32', NULL, NULL);
 
 INSERT INTO trans_hist (seq, req_time, insp_time, comp_time, eqp_id, lot_id, tray_id, product_id, model, ng_cat_qty, end_code, judge, user_id) VALUES
- (1, datetime('now', 'localtime', '-3 hours'), datetime('now', 'localtime', '-3 hours', '+10 seconds'), datetime('now', 'localtime', '-3 hours', '+25 seconds'), 'EQP01', 'LOT001', 'TRAY01', 'P0001', 'MDL-A', 0, 'END', 'OK', 'user01'),
- (2, datetime('now', 'localtime', '-2 hours'), datetime('now', 'localtime', '-2 hours', '+12 seconds'), datetime('now', 'localtime', '-2 hours', '+30 seconds'), 'EQP01', 'LOT001', 'TRAY02', 'P0002', 'MDL-A', 1, 'END', 'NG', 'user01'),
- (3, datetime('now', 'localtime', '-1 hours'), datetime('now', 'localtime', '-1 hours', '+8 seconds'),  datetime('now', 'localtime', '-1 hours', '+20 seconds'), 'EQP02', 'LOT002', 'TRAY01', 'P0003', 'MDL-B', 0, 'TIMEOUT', 'NG', 'admin');
+ (1, datetime('now', 'localtime', '-3 hours'), datetime('now', 'localtime', '-3 hours', '+10 seconds'), datetime('now', 'localtime', '-3 hours', '+25 seconds'), 'EQP01', 'LOT001', 'TRAY01', 'P0001', 'MDL-A', 0, 'END', 'OK', 'USER01'),
+ (2, datetime('now', 'localtime', '-2 hours'), datetime('now', 'localtime', '-2 hours', '+12 seconds'), datetime('now', 'localtime', '-2 hours', '+30 seconds'), 'EQP01', 'LOT001', 'TRAY02', 'P0002', 'MDL-A', 1, 'END', 'NG', 'USER01'),
+ (3, datetime('now', 'localtime', '-1 hours'), datetime('now', 'localtime', '-1 hours', '+8 seconds'),  datetime('now', 'localtime', '-1 hours', '+20 seconds'), 'EQP02', 'LOT002', 'TRAY01', 'P0003', 'MDL-B', 0, 'TIMEOUT', 'NG', 'ADMIN');
 
 INSERT INTO insp_hist (insp_time, eqp_id, lot_id, tray_id, product_id, judge, user_id, message) VALUES
- (datetime('now', 'localtime', '-3 hours'), 'EQP01', 'LOT001', 'TRAY01', 'P0001', 'OK', 'user01', 'INSP_EQP_ID=EQP01 LOT_ID=LOT001 CELL_ID=P0001 IMG_FILE={IMAGES}/sample1.png,{IMAGES}/sample2.png'),
- (datetime('now', 'localtime', '-2 hours'), 'EQP01', 'LOT001', 'TRAY02', 'P0002', 'NG', 'user01', 'INSP_EQP_ID=EQP01 LOT_ID=LOT001 CELL_ID=P0002 IMG_FILE={IMAGES}/sample3.png'),
- (datetime('now', 'localtime', '-1 hours'), 'EQP02', 'LOT002', 'TRAY01', 'P0003', 'NG', 'admin',  'INSP_EQP_ID=EQP02 LOT_ID=LOT002 CELL_ID=P0003 IMG_FILE={IMAGES}/missing.png');
+ (datetime('now', 'localtime', '-3 hours'), 'EQP01', 'LOT001', 'TRAY01', 'P0001', 'OK', 'USER01', 'INSP_EQP_ID=EQP01 LOT_ID=LOT001 CELL_ID=P0001 IMG_FILE={IMAGES}/sample1.png,{IMAGES}/sample2.png'),
+ (datetime('now', 'localtime', '-2 hours'), 'EQP01', 'LOT001', 'TRAY02', 'P0002', 'NG', 'USER01', 'INSP_EQP_ID=EQP01 LOT_ID=LOT001 CELL_ID=P0002 IMG_FILE={IMAGES}/sample3.png'),
+ (datetime('now', 'localtime', '-1 hours'), 'EQP02', 'LOT002', 'TRAY01', 'P0003', 'NG', 'ADMIN',  'INSP_EQP_ID=EQP02 LOT_ID=LOT002 CELL_ID=P0003 IMG_FILE={IMAGES}/missing.png');
 
 -- Held cells: the image is {eqp.ftp_path}/{part of pathnname after DFS_CLUn/}. flag 'Y' held, 'N' released.
 INSERT INTO hold_data (insp_time, insp_eqp_id, cell_id, insp_judge, insp_ng_cause, j_file_name, img_create_time, lot_id, uuid, pathnname, flag) VALUES

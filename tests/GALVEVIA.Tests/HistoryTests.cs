@@ -33,7 +33,7 @@ namespace GALVEVIA.Tests
             Assert.Equal(new object[] { 1 }, tTrans.Rows.Cast<DataRow>().Select(_r => _r["seq"]));
 
             DataTable tAll = DBManagement.Instance.GetData(Queries.SelectTransHist("", "", "", "", "", ""), 0);
-            Assert.Equal(4, tAll.Rows.Count);
+            Assert.Equal(4, tAll.Rows.Cast<DataRow>().Count(_r => ((string)_r["eqp_id"]).StartsWith("TH_")));
 
             DataTable tInsp = DBManagement.Instance.GetData(Queries.SelectInspHist("IH_EQ1", "2026-03-01 00:00:00", "2026-03-31 23:59:59", "L1", "T1", ""), 0);
             DataRow tRow = Assert.Single(tInsp.Rows.Cast<DataRow>());

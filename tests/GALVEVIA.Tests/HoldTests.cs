@@ -51,27 +51,29 @@ namespace GALVEVIA.Tests
         }
 
         [Fact]
-        public void REND_records_the_judgement_and_the_last_cell_releases_the_file()
+        public void REND_records_each_judgement_and_releases_every_judged_cell_whichever_file_it_is_in()
         {
             AddHold("HT_EQ3", "C5", "HT_J3", "ht-u5", "Y");
-            AddHold("HT_EQ3", "C6", "HT_J3", "ht-u6", "Y");
-            string tJob = "J_FILE_NAME=HT_J3 INSP_EQP_ID=HT_EQ3 IMG_CREATE_TIME=20260501080000 LOT_ID=L1 CELL_ID={0} UUID={1} IMG_FILE=/nas/{0}.png";
+            AddHold("HT_EQ4", "C6", "HT_J4", "ht-u6", "Y");
 
-            HostManagement.Instance.Request("REND", string.Format(tJob, "C5", "ht-u5") + " IS_HOLD=1 PRODUCT_JDG=N NG_CD=DIRT INSP_CAUSE=[dust on lens]", null, 0);
-            DataRow tC5 = null;
-            for (int i = 0; i < 50 && (tC5 = Held("HT_J3", "HT_EQ3").FirstOrDefault(_r => (string)_r["cell_id"] == "C5"))?["insp_ng_cause"] as string != "dust on lens"; i++)
+            // As the hold window does: every held cell in turn, IS_HOLD=0 with the last one.
+            DataRow[] tHeld = DBManagement.Instance.GetData(Queries.SelectHoldData("", ""), 0).Rows.Cast<DataRow>().ToArray();
+            Assert.Contains(tHeld, _r => (string)_r["j_file_name"] == "HT_J3");
+            Assert.Contains(tHeld, _r => (string)_r["j_file_name"] == "HT_J4");
+            for (int i = 0; i < tHeld.Length; i++)
+            {
+                HostManagement.Instance.Request("REND", $"J_FILE_NAME={tHeld[i]["j_file_name"]} INSP_EQP_ID={tHeld[i]["insp_eqp_id"]} CELL_ID={tHeld[i]["cell_id"]} UUID={tHeld[i]["uuid"]}" +
+                    $" IS_HOLD={(i == tHeld.Length - 1 ? 0 : 1)} PRODUCT_JDG=N NG_CD=DIRT INSP_CAUSE=[dust on lens]", null, 0);
+            }
+            for (int i = 0; i < 50 && GALVEVIA.Processor.UI.SPC.HoldInspection.GetHoldCount("", "").Item4 > 0; i++)
             {
                 System.Threading.Thread.Sleep(100);
             }
+            Assert.Equal(0, GALVEVIA.Processor.UI.SPC.HoldInspection.GetHoldCount("", "").Item4);
+            DBManagement.Instance.Init();
+            DataRow tC5 = DBManagement.Instance.GetData("SELECT insp_judge, insp_ng_cause FROM hold_data WHERE uuid = 'ht-u5'", 0).Rows[0];
             Assert.Equal("NG", tC5["insp_judge"]);
             Assert.Equal("dust on lens", tC5["insp_ng_cause"]);
-
-            HostManagement.Instance.Request("REND", string.Format(tJob, "C6", "ht-u6") + " IS_HOLD=0 PRODUCT_JDG=G NG_CD= INSP_CAUSE=[]", null, 0);
-            for (int i = 0; i < 50 && Held("HT_J3", "HT_EQ3").Length > 0; i++)
-            {
-                System.Threading.Thread.Sleep(100);
-            }
-            Assert.Empty(Held("HT_J3", "HT_EQ3"));
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Linq;
 using System.Threading;
 using GALVEVIA.MyData;
 using GALVEVIA.Processor;
@@ -34,17 +35,17 @@ namespace GALVEVIA.Tests
         }
 
         [Fact]
-        public void CADM_accepts_the_administrators_password_and_refuses_a_wrong_one()
+        public void CADM_accepts_the_seeded_administrator_typed_in_capitals_and_refuses_a_wrong_password()
         {
-            DBManagement.Instance.Execute("INSERT INTO users (user_id, user_pw, name, group_i) VALUES (@id, @pw, 'Admin', 1)", 5,
-                new System.Data.SqlClient.SqlParameter("@id", "cadm1"), new System.Data.SqlClient.SqlParameter("@pw", ExternalMethods.Encrypt("secret 1")));
-
-            string tOk = Ask("CADM", $"USER_ID=cadm1 USER_PW=[{ExternalMethods.Encrypt("secret 1")}]");
+            string tOk = Ask("CADM", $"USER_ID=ADMIN USER_PW=[{ExternalMethods.Encrypt("admin123")}]");
             Assert.Equal("0", tOk.Parsing("RTN_CD"));
 
-            string tRefused = Ask("CADM", $"USER_ID=cadm1 USER_PW=[{ExternalMethods.Encrypt("secret 2")}]");
+            string tRefused = Ask("CADM", $"USER_ID=ADMIN USER_PW=[{ExternalMethods.Encrypt("admin")}]");
             Assert.Equal("1", tRefused.Parsing("RTN_CD"));
             Assert.NotEqual("", tRefused.Parsing("ERR_DESC"));
+
+            DataRow tOperator = Assert.Single(DBManagement.Instance.GetData(Queries.SelectUsers("", "USER01", "", ""), 0).Rows.Cast<DataRow>());
+            Assert.Equal("Operator One", tOperator["name"]);
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using GALVEVIA.Processor;
 using Xunit;
@@ -43,7 +44,7 @@ namespace GALVEVIA.Tests
         }
 
         [Fact]
-        public void Create_loads_each_IMG_FILE_and_keeps_the_failure_of_a_missing_one()
+        public void Create_loads_each_IMG_FILE_and_after_a_failure_Clear_keeps_it_and_the_view_still_paints()
         {
             string tRed = SaveImage("red.png", Color.Red, 40, 30);
             string tBlue = SaveImage("blue.png", Color.Blue, 30, 40);
@@ -59,9 +60,19 @@ namespace GALVEVIA.Tests
             Assert.Null(tProduct.result[1]);
             Assert.IsAssignableFrom<IOException>(tProduct.result[2]);
 
+            // As HoldInspection does after a failed load: Clear, Display, then read the failure.
             tProduct.Clear();
             Assert.Empty(tProduct.Images);
-            Assert.Empty(tProduct.KeyNames);
+            using (var tForm = new GALVEVIA.UI.FrmDispImage { StartPosition = System.Windows.Forms.FormStartPosition.Manual, Bounds = new Rectangle(0, 0, 100, 100) })
+            {
+                tForm.Show();
+                tForm.Display();
+                using (var tShot = new Bitmap(100, 100))
+                {
+                    tForm.DrawToBitmap(tShot, new Rectangle(0, 0, 100, 100));
+                }
+            }
+            Assert.IsAssignableFrom<IOException>(tProduct.result.First(_e => _e != null));
         }
 
         [Fact]

@@ -7,7 +7,7 @@ namespace GALVEVIA.Tests
 {
     /// <summary>
     /// The stand-in servers (stubs/StandIn) in this process: a temporary SQLite file made from
-    /// Schema.sql (no seed), the SQL Server stand-in and the ROS host stand-in on free ports of
+    /// Schema.sql (and a seed, if one is given), the SQL Server stand-in and the ROS host stand-in on free ports of
     /// 127.0.0.1. Tests that join the "StandIn" collection share them and run one at a time.
     /// </summary>
     public sealed class StandInFixture : IDisposable
@@ -27,10 +27,14 @@ namespace GALVEVIA.Tests
         /// <summary>The SQL server address as Engine.Address takes it.</summary>
         public string SqlAddress => "127.0.0.1," + SqlPort;
 
-        public StandInFixture()
+        public StandInFixture() : this(null)
+        {
+        }
+
+        internal StandInFixture(string pSeedFile)
         {
             DbFile = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N") + ".db");
-            Store.CreateDatabase(DbFile, Path.Combine(RepoRoot(), "003_GALVEVIA", "src", "Database", "Schema.sql"));
+            Store.CreateDatabase(DbFile, Path.Combine(RepoRoot(), "003_GALVEVIA", "src", "Database", "Schema.sql"), pSeedFile);
             Store = new Store(DbFile);
             mSql = new SqlServerStandIn(Store);
             mSql.Start();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -52,7 +51,6 @@ namespace GALVEVIA.Processor
 
         private GALVEVIA.UI.FrmZoomImage mFrmZoomImage;
         private MyListView lstLog;
-        private System.Windows.Forms.Timer mHostStateTimer;
         /// <summary>
         /// The last state of each connection, kept from before the window exists.
         /// </summary>
@@ -111,12 +109,6 @@ namespace GALVEVIA.Processor
             }
             WireMainForm();
 
-            // The host's state shows as the colour of lblRemainJob.
-            mHostStateTimer = new System.Windows.Forms.Timer { Interval = 500 };
-            mHostStateTimer.Tick += (s, e) => lblRemainJob.ForeColor = HostManagement.Instance.Connected ? Color.Lime : Color.Red;
-            mHostStateTimer.Start();
-            MainForm.FormClosed += (s, e) => mHostStateTimer.Stop();
-
             if (!mConnectStates.ContainsKey("ROS"))
             {
                 UpdateConnectState("ROS:N");
@@ -147,7 +139,7 @@ namespace GALVEVIA.Processor
             OnClick("btnInspHistWindow", () => ShowChild(() => new GALVEVIA.UI.FHD.FrmInspectionHist()));
             OnClick("btnTransHistWindow", () => ShowChild(() => tUhd ? (Form)new GALVEVIA.UI.UHD.FrmTransHist() : new GALVEVIA.UI.FHD.FrmTransHist()));
             OnClick("btnRegUser", () => ShowChild(() => new GALVEVIA.UI.FHD.FrmUserRegistration()));
-            OnClick("btnSystemSetting", () => ShowChild(() => new GALVEVIA.UI.UHD.FrmSetDispatch()));
+            OnClick("btnSystemSetting", () => ShowChild(() => tUhd ? (Form)new GALVEVIA.UI.UHD.FrmSetDispatch() : new GALVEVIA.UI.FHD.FrmSetDispatch()));
             OnClick("lblLoginState", LoginOrLogout);
             ShowLogin();
 
@@ -185,6 +177,7 @@ namespace GALVEVIA.Processor
                 else if (tKey == Memory.Instance.ShortCutKeys[2])
                 {
                     lstNGList.Parent.Visible = !lstNGList.Parent.Visible;
+                    txtNGReason.Focus();
                 }
             };
             ShowHoldCount();
@@ -281,15 +274,19 @@ namespace GALVEVIA.Processor
         }
 
         /// <summary>
-        /// Opens a child window inside the main window below its caption bar, after closing the
-        /// one that was open.
+        /// Opens a child window inside the main window below its caption bar, against its right
+        /// edge, after closing the one that was open. Nothing opens while that one stays.
         /// </summary>
         private void ShowChild(Func<Form> pCreate)
         {
             CloseChild();
+            if (MainForm.Controls.OfType<Form>().Any(_f => _f != mFrmDispImage))
+            {
+                return;
+            }
             Form tChild = pCreate();
             tChild.TopLevel = false;
-            tChild.Location = new Point(0, CHILD_FORM_TOP);
+            tChild.Location = new Point(Math.Max(0, MainForm.ClientSize.Width - tChild.Width), CHILD_FORM_TOP);
             tChild.FormClosed += (s, e) => MainForm.Controls.Remove(tChild);
             MainForm.Controls.Add(tChild);
             tChild.BringToFront();
@@ -424,6 +421,11 @@ namespace GALVEVIA.Processor
             tStateCell.Style.BackColor = pUp ? Color.Lime : Color.Red;
             tStateCell.Style.SelectionBackColor = tStateCell.Style.BackColor;
             tStateCell.Style.ForeColor = Color.Black;
+            // The host's state also shows as the colour of lblRemainJob.
+            if (pName == "ROS" && lblRemainJob != null)
+            {
+                lblRemainJob.ForeColor = pUp ? Color.Lime : Color.Red;
+            }
         }
 
         /// <summary>
@@ -529,21 +531,6 @@ namespace GALVEVIA.Processor
             };
             lstLog.Columns.Add(string.Empty, 2000);
             MainForm.Controls.Add(lstLog);
-
-            // The lines of this run that were written before the window existed.
-            string tFile = Path.Combine(LogManagement.Instance.LogFolder, LogManagement.Instance.Name + ".log");
-            if (File.Exists(tFile))
-            {
-                using (var tReader = new StreamReader(new FileStream(tFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                {
-                    string[] tLines = tReader.ReadToEnd().Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
-                    int tStart = Array.FindLastIndex(tLines, _l => _l.Contains($"Start {LogManagement.Instance.Name} Logger"));
-                    foreach (string tLine in tLines.Skip(Math.Max(0, tStart)).Where(_l => _l.Length > 25))
-                    {
-                        AddLog(tLine.Substring(25), tLine.Contains("[ERROR]") ? Color.Red : Color.FromArgb(217, 217, 217));
-                    }
-                }
-            }
         }
 
         /// <summary>

@@ -24,11 +24,12 @@ namespace GALVEVIA.Processor
         }
 
         /// <summary>
-        /// The loaded images by file name; KeyNames keeps the names in the message's order.
+        /// The loaded images by file name; KeyNames keeps the names in the message's order. With
+        /// no product it holds one empty name, so that KeyNames[0] can always be read.
         /// </summary>
         public Dictionary<string, Image> Images { get; } = new Dictionary<string, Image>();
 
-        public List<string> KeyNames { get; } = new List<string>();
+        public List<string> KeyNames { get; private set; } = new List<string> { string.Empty };
 
         /// <summary>
         /// How many loads are still running.
@@ -54,7 +55,7 @@ namespace GALVEVIA.Processor
             lock (mLock)
             {
                 result = new Exception[Math.Max(1, tPaths.Length)];
-                KeyNames.AddRange(tPaths.Select(Path.GetFileName));
+                KeyNames = tPaths.Length > 0 ? tPaths.Select(Path.GetFileName).ToList() : new List<string> { string.Empty };
             }
 
             for (int i = 0; i < tPaths.Length; i++)
@@ -85,7 +86,8 @@ namespace GALVEVIA.Processor
         }
 
         /// <summary>
-        /// Disposes the images and empties the names and results.
+        /// Disposes and empties the images. The names and results stay: a caller reads the
+        /// failure after clearing, and the image views index KeyNames.
         /// </summary>
         public void Clear()
         {
@@ -96,8 +98,6 @@ namespace GALVEVIA.Processor
                     tImage.Dispose();
                 }
                 Images.Clear();
-                KeyNames.Clear();
-                result = new Exception[1];
             }
         }
     }

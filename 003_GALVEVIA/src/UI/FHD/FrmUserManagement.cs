@@ -127,6 +127,7 @@ namespace GALVEVIA.UI.FHD
             Font = new Font("맑은 고딕", 12F, FontStyle.Regular, GraphicsUnit.Point);
             ForeColor = Color.FromArgb(217, 217, 217);
             FormBorderStyle = FormBorderStyle.None;
+            KeyPreview = true;
             Name = "FrmUserManagement";
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
