@@ -365,10 +365,14 @@ namespace GALVEVIA.Processor
                 return;
             }
 
-            lstLog.Items.Insert(0, new ListViewItem(pLog.TrimEnd('\r', '\n')) { ForeColor = pColor });
-            while (lstLog.Items.Count > LOG_MAX_LINES)
+            // Until the list has a handle every thread gets here, so they take turns.
+            lock (lstLog)
             {
-                lstLog.Items.RemoveAt(lstLog.Items.Count - 1);
+                lstLog.Items.Insert(0, new ListViewItem(pLog.TrimEnd('\r', '\n')) { ForeColor = pColor });
+                while (lstLog.Items.Count > LOG_MAX_LINES)
+                {
+                    lstLog.Items.RemoveAt(lstLog.Items.Count - 1);
+                }
             }
         }
 
@@ -398,7 +402,10 @@ namespace GALVEVIA.Processor
                 }
                 return;
             }
-            ShowConnectState(tName, tUp);
+            lock (mConnectStates)
+            {
+                ShowConnectState(tName, tUp);
+            }
         }
 
         private void ShowConnectState(string pName, bool pUp)
