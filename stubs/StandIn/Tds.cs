@@ -14,7 +14,7 @@ namespace StandIn
         public byte Type;
         public int Len;          // byte length, 0xFFFF for a (max) type
         public bool ByteLen;     // value has a one-byte length prefix
-        public bool Plp => Len == 0xFFFF && !ByteLen;
+        public bool Plp => Len == 0xFFFF;
     }
 
     /// <summary>Reads and writes whole TDS messages (one or more packets) on a stream.</summary>
@@ -186,28 +186,23 @@ namespace StandIn
         }
 
         /// <summary>The result column types the stand-in sends.</summary>
-        public enum Kind { Int, BigInt, Float, DateTime, NVarChar, VarBinary }
+        public enum Kind { Int, BigInt, DateTime, NVarChar, VarBinary }
 
-        /// <summary>Picks a column's TDS type from its declared type, else from the values it holds.</summary>
+        /// <summary>
+        /// Picks a column's TDS type from its declared type (the schema's INT, NVARCHAR, DATETIME
+        /// and VARBINARY), else, for an expression, from the values it holds: COUNT gives whole
+        /// numbers, the rest text.
+        /// </summary>
         public static Kind KindOf(string decl, List<object[]> rows, int col)
         {
             string d = (decl ?? "").ToUpperInvariant();
-            if (d.StartsWith("BIGINT") || d.StartsWith("INTEGER")) return Kind.BigInt;
-            if (d.Contains("INT") || d == "BIT") return Kind.Int;
-            if (d.Contains("CHAR") || d.Contains("TEXT") || d.Contains("CLOB")) return Kind.NVarChar;
-            if (d.Contains("DATE") || d.Contains("TIME")) return Kind.DateTime;
-            if (d.Contains("BINARY") || d.Contains("BLOB") || d.Contains("IMAGE")) return Kind.VarBinary;
-            if (d.Contains("FLOAT") || d.Contains("REAL") || d.Contains("DOUBLE") || d.Contains("DEC") || d.Contains("NUMERIC")) return Kind.Float;
+            if (d.Contains("INT")) return Kind.Int;
+            if (d.Contains("CHAR")) return Kind.NVarChar;
+            if (d.Contains("DATE")) return Kind.DateTime;
+            if (d.Contains("BINARY")) return Kind.VarBinary;
             object v = null;
             foreach (var row in rows) if ((v = row[col]) != null) break;
-            switch (v)
-            {
-                case long _: case int _: case short _: case byte _: case bool _: return Kind.BigInt;
-                case double _: case float _: case decimal _: return Kind.Float;
-                case DateTime _: return Kind.DateTime;
-                case byte[] _: return Kind.VarBinary;
-                default: return Kind.NVarChar;
-            }
+            return v is long ? Kind.BigInt : Kind.NVarChar;
         }
 
         /// <summary>Byte length for a (n)varchar/varbinary column: the declared size when every value fits, else 0xFFFF (max).</summary>
@@ -237,7 +232,6 @@ namespace StandIn
                 {
                     case Kind.Int: w.Write((byte)0x26); w.Write((byte)4); break;
                     case Kind.BigInt: w.Write((byte)0x26); w.Write((byte)8); break;
-                    case Kind.Float: w.Write((byte)0x6D); w.Write((byte)8); break;
                     case Kind.DateTime: w.Write((byte)0x6F); w.Write((byte)8); break;
                     case Kind.NVarChar: w.Write((byte)0xE7); w.Write((ushort)lens[i]); w.Write(Collation); break;
                     case Kind.VarBinary: w.Write((byte)0xA5); w.Write((ushort)lens[i]); break;
@@ -259,11 +253,6 @@ namespace StandIn
                         long? l = Try(() => Convert.ToInt64(v is string s ? double.Parse(s, CultureInfo.InvariantCulture) : v, CultureInfo.InvariantCulture));
                         if (v == null || l == null) { w.Write((byte)0); break; }
                         if (kinds[i] == Kind.Int) { w.Write((byte)4); w.Write((int)l.Value); } else { w.Write((byte)8); w.Write(l.Value); }
-                        break;
-                    case Kind.Float:
-                        double? f = Try(() => Convert.ToDouble(v, CultureInfo.InvariantCulture));
-                        if (v == null || f == null) { w.Write((byte)0); break; }
-                        w.Write((byte)8); w.Write(f.Value);
                         break;
                     case Kind.DateTime:
                         DateTime? d = v is DateTime dt ? dt : Try(() => DateTime.Parse(Convert.ToString(v, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture));

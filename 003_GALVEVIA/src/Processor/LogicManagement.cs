@@ -411,12 +411,10 @@ namespace GALVEVIA.Processor
         private void ShowConnectState(string pName, bool pUp)
         {
             // Two name/state pairs a row: the name's own cell, or else the first free pair.
-            DataGridViewCell tNameCell = grdConnections.Rows.Cast<DataGridViewRow>()
-                .SelectMany(_r => new[] { _r.Cells[0], _r.Cells[2] })
-                .FirstOrDefault(_c => (_c.Value as string) == pName)
-                ?? grdConnections.Rows.Cast<DataGridViewRow>()
-                .SelectMany(_r => new[] { _r.Cells[0], _r.Cells[2] })
-                .FirstOrDefault(_c => string.IsNullOrEmpty(_c.Value as string));
+            List<DataGridViewCell> tNameCells = grdConnections.Rows.Cast<DataGridViewRow>()
+                .SelectMany(_r => new[] { _r.Cells[0], _r.Cells[2] }).ToList();
+            DataGridViewCell tNameCell = tNameCells.FirstOrDefault(_c => (_c.Value as string) == pName)
+                ?? tNameCells.FirstOrDefault(_c => string.IsNullOrEmpty(_c.Value as string));
             if (tNameCell == null)
             {
                 tNameCell = grdConnections.Rows[grdConnections.Rows.Add()].Cells[0];
