@@ -69,7 +69,8 @@ namespace WELVOBEX.Framework.DB.MSSQL
         public void Bulk(DataTable pSource)
         {
             // TableLock holds a bulk-update lock on the destination for the whole copy. The
-            // connection has to be open already.
+            // connection has to be open already, and thisLock keeps the other calls off it meanwhile.
+            lock (thisLock)
             using (SqlBulkCopy BulkClass = new SqlBulkCopy(mConnection, SqlBulkCopyOptions.TableLock, null))
             {
                 // The DataTable's TableName must be the destination table's name.
@@ -89,6 +90,13 @@ namespace WELVOBEX.Framework.DB.MSSQL
                     }
 
                     Thread.Sleep(100);
+                }
+
+                // A failed copy reaches the caller as its own exception, out of however many
+                // AggregateExceptions the copy wrapped it in.
+                if (BulkTask.IsFaulted)
+                {
+                    System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(BulkTask.Exception.Flatten().InnerException).Throw();
                 }
             }
         }
@@ -187,7 +195,8 @@ namespace WELVOBEX.Framework.DB.MSSQL
 
                         // OpenAsync(...).Wait() wraps failures, including the token timeout, in
                         // AggregateException. Such a failure ends here as a TimeoutException once
-                        // no retries are left.
+                        // no retries are left, and the flag is cleared so a later call can reopen.
+                        Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
                         throw new TimeoutException();
                     }
                     catch (InvalidOperationException)
@@ -201,6 +210,7 @@ namespace WELVOBEX.Framework.DB.MSSQL
                             return;
                         }
 
+                        Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
                         throw;
                     }
                     catch (TaskCanceledException)
@@ -214,6 +224,7 @@ namespace WELVOBEX.Framework.DB.MSSQL
                             return;
                         }
 
+                        Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
                         throw;
                     }
                     catch (OperationCanceledException)
@@ -227,6 +238,7 @@ namespace WELVOBEX.Framework.DB.MSSQL
                             return;
                         }
 
+                        Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
                         throw;
                     }
                     catch (SqlException)
@@ -240,6 +252,7 @@ namespace WELVOBEX.Framework.DB.MSSQL
                             return;
                         }
 
+                        Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
                         throw;
                     }
                     catch (Exception)
@@ -253,6 +266,7 @@ namespace WELVOBEX.Framework.DB.MSSQL
                             return;
                         }
 
+                        Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
                         throw;
                     }
                 }
@@ -278,6 +292,7 @@ namespace WELVOBEX.Framework.DB.MSSQL
                         return;
                     }
 
+                    Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
                     throw;
                 }
             }
@@ -786,10 +801,10 @@ namespace WELVOBEX.Framework.DB.MSSQL
                         if (pParameters != null && pParameters.Length > 0)
                         {
                             adt.SelectCommand.Parameters.Clear();
-                            // Unlike Execute, this adds the caller's SqlParameter objects as they
-                            // are, so they join this command's parameter collection. A
-                            // SqlParameter can belong to only one collection at a time.
-                            adt.SelectCommand.Parameters.AddRange(pParameters);
+                            // Unlike Execute, this keeps the declared types, but adds copies: a
+                            // SqlParameter can belong to only one collection at a time, and the
+                            // caller may pass the same objects again.
+                            adt.SelectCommand.Parameters.AddRange(Array.ConvertAll(pParameters, _p => (SqlParameter)((ICloneable)_p).Clone()));
                         }
 
                         using (SqlCommandBuilder cb = new SqlCommandBuilder(adt))

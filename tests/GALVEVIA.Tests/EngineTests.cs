@@ -95,6 +95,11 @@ namespace GALVEVIA.Tests
 
             Assert.Equal("3", mEngine.GetValue("SELECT COUNT(*) FROM trans_hist WHERE seq BETWEEN 101 AND 199"));
             Assert.Equal("EQP103", mEngine.GetValue("SELECT eqp_id FROM trans_hist WHERE seq = 103"));
+
+            // A copy that fails reaches the caller.
+            var tMissing = TransHist(104);
+            tMissing.TableName = "no_such_table";
+            Assert.Throws<SqlException>(() => mEngine.Bulk(tMissing));
         }
 
         /// <summary>
@@ -125,7 +130,7 @@ namespace GALVEVIA.Tests
         }
 
         [Fact]
-        public void Open_on_a_port_with_no_listener_throws_without_hanging()
+        public void Open_on_a_port_with_no_listener_throws_without_hanging_and_a_later_call_reopens()
         {
             var tListener = new TcpListener(IPAddress.Loopback, 0);
             tListener.Start();
@@ -137,6 +142,16 @@ namespace GALVEVIA.Tests
                 var tWatch = Stopwatch.StartNew();
                 Assert.ThrowsAny<Exception>(() => tEngine.Open(2000));
                 Assert.True(tWatch.Elapsed < TimeSpan.FromSeconds(20), tWatch.Elapsed.ToString());
+
+                // After the failed open, the next call starts the background reopen.
+                tEngine.AutoConnecting = true;
+                tEngine.Address = tEngine.Address1 = tEngine.Address2 = mStandIn.SqlAddress;
+                Assert.Contains("reopening", Assert.ThrowsAny<Exception>(() => tEngine.GetData("SELECT 1")).Message);
+                for (int i = 0; i < 100 && !tEngine.IsOpen; i++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                }
+                Assert.True(tEngine.IsOpen);
             }
         }
     }
