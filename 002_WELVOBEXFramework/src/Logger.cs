@@ -92,10 +92,10 @@ namespace WELVOBEX.Framework
         #region [ Constructor ]
 
         /// <summary>
-        /// XmlSerializer needs a public parameterless constructor. Nothing is configured here, so a
-        /// file only opens after Name or LogFolder is set, or Start is called.
+        /// XmlSerializer needs a public parameterless constructor. Only the default pattern is parsed
+        /// here, so a file only opens after Name or LogFolder is set, or Start is called.
         /// </summary>
-        public Logger() { }
+        public Logger() { SetPettern(); }
         internal Logger(
               string pExtension
             )
@@ -170,19 +170,19 @@ namespace WELVOBEX.Framework
                         mLogger = null;
                         if (RollingStyle == eRollingStyle.DAY)
                             File.Move(
-                                $"{Path.Combine(LogFolder, Name)}.log",
+                                $"{Path.Combine(LogFolder, Name)}.{Extension}",
                                 Path.Combine(LogFolder, $"{Name}_{mLogCreateDate.ToString("yyyy-MM-dd")}.{Extension}")
                                 );
                         else
                             File.Move(
-                                $"{Path.Combine(LogFolder, Name)}.log",
+                                $"{Path.Combine(LogFolder, Name)}.{Extension}",
                                 Path.Combine(LogFolder, $"{Name}_{mLogCreateDate.ToString("yyyy-MM-dd HH")}.{Extension}")
                             );
                     }else if(mLogger != null)
                     {
                         mLogger.Close();
                         mLogger = null;
-                        File.Delete($"{Path.Combine(LogFolder, Name)}.log");
+                        File.Delete($"{Path.Combine(LogFolder, Name)}.{Extension}");
                     }
 
                     mLogFolder = value;
@@ -212,12 +212,12 @@ namespace WELVOBEX.Framework
                         mLogger = null;
                         if (RollingStyle == eRollingStyle.DAY)
                             File.Move(
-                                $"{Path.Combine(LogFolder, Name)}.log",
+                                $"{Path.Combine(LogFolder, Name)}.{Extension}",
                                 Path.Combine(LogFolder, $"{Name}_{mLogCreateDate.ToString("yyyy-MM-dd")}.{Extension}")
                                 );
                         else
                             File.Move(
-                                $"{Path.Combine(LogFolder, Name)}.log",
+                                $"{Path.Combine(LogFolder, Name)}.{Extension}",
                                 Path.Combine(LogFolder, $"{Name}_{mLogCreateDate.ToString("yyyy-MM-dd HH")}.{Extension}")
                             );
                     }
@@ -225,7 +225,7 @@ namespace WELVOBEX.Framework
                     {
                         mLogger.Close();
                         mLogger = null;
-                        File.Delete($"{Path.Combine(LogFolder, Name)}.log");
+                        File.Delete($"{Path.Combine(LogFolder, Name)}.{Extension}");
                     }
                     // Same order as LogFolder: the old file is dealt with under the old name, then
                     // the new name is stored and a fresh file is started.
@@ -293,8 +293,14 @@ namespace WELVOBEX.Framework
             }
             catch (Exception ex)
             {
-                // Rollover errors go only to the console, so Write still tries to write the entry.
+                // Rollover errors go only to the console, so Write still tries to write the entry,
+                // to the current file reopened if the failed rollover had closed it.
                 Console.WriteLine(ex);
+                if (mLogger == null)
+                {
+                    mLogger = new FileStream($"{Path.Combine(LogFolder, Name)}.{Extension}", FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.Read);
+                    mLogger.Position = mLogger.Length;
+                }
             }
         }
 
@@ -347,10 +353,10 @@ namespace WELVOBEX.Framework
                 if (tRetPath.Length > 0)
                 {
                     int tCnt = 0;
+                    string tTempFullPath = tRetPath;
                     while (true)
                     {
                         tCnt++;
-                        string tTempFullPath = tRetPath;
                         if (!File.Exists(tRetPath))
                             break;
 
@@ -642,10 +648,10 @@ namespace WELVOBEX.Framework
                         try
                         {
                             Write(eLevel.INFO, $"End {Name} Logger", new StackTrace().GetFrame(1).GetMethod());
-                            mLogger.Close();
-                            mLogger = null;
                         }
                         catch { }
+                        mLogger.Close();
+                        mLogger = null;
                     }
                     OnStopLogger?.Invoke(this);
                 }
