@@ -44,7 +44,7 @@ namespace GALVEVIA.Tests
         }
 
         [Fact]
-        public void Create_loads_each_IMG_FILE_and_after_a_failure_Clear_keeps_it_and_the_view_still_paints()
+        public void Create_loads_each_IMG_FILE_and_after_a_failure_Clear_keeps_it_and_the_view_still_paints_and_takes_Ctrl()
         {
             string tRed = SaveImage("red.png", Color.Red, 40, 30);
             string tBlue = SaveImage("blue.png", Color.Blue, 30, 40);
@@ -71,6 +71,9 @@ namespace GALVEVIA.Tests
                 {
                     tForm.DrawToBitmap(tShot, new Rectangle(0, 0, 100, 100));
                 }
+                // Ctrl over a missing image shows no magnifier.
+                tForm.KeyDown(new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.ControlKey));
+                Assert.Equal(System.Windows.Forms.Cursors.Default, tForm.Cursor);
             }
             Assert.IsAssignableFrom<IOException>(tProduct.result.First(_e => _e != null));
         }

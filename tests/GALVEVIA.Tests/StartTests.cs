@@ -49,6 +49,27 @@ namespace GALVEVIA.Tests
         }
 
         [Fact]
+        public void A_start_without_Config_xml_reports_the_failure_instead_of_crashing()
+        {
+            string tEmpty = Directory.CreateDirectory(Path.Combine(mProgram.Folder, "no-config")).FullName;
+            var tStart = new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "GALVEVIA.exe") + "\"")
+            {
+                WorkingDirectory = tEmpty,
+                UseShellExecute = false,
+            };
+            using (var tProgram = System.Diagnostics.Process.Start(tStart))
+            {
+                // The failure message box waits for the operator; a crash would end the process.
+                bool tEnded = tProgram.WaitForExit(5000);
+                if (!tEnded)
+                {
+                    tProgram.Kill();
+                }
+                Assert.False(tEnded);
+            }
+        }
+
+        [Fact]
         public void ShowChild_opens_a_child_against_the_right_edge_clear_of_the_image_cells()
         {
             var tChild = new Form { Width = 594, Height = 300, FormBorderStyle = FormBorderStyle.None };

@@ -38,7 +38,10 @@ namespace GALVEVIA.Tests
             Assert.Equal(new[] { "UT_U2" }, Ids(Queries.SelectUsers("", "UT_U2", "", "")));
             Assert.Equal(new[] { "UT_A1", "UT_U1" }, Ids(Queries.SelectUsers("", "", "2025-01-01 00:00:00", "2025-01-31 23:59:59")));
 
-            DataRow tAdmin = DBManagement.Instance.GetData(Queries.SelectUsers("1", "UT_A1", "", ""), 0).Rows[0];
+            // The list never reads the passwords back.
+            DataTable tAdmins = DBManagement.Instance.GetData(Queries.SelectUsers("1", "UT_A1", "", ""), 0);
+            Assert.False(tAdmins.Columns.Contains("user_pw"));
+            DataRow tAdmin = tAdmins.Rows[0];
             Assert.Equal("Administrators", tAdmin["group"]);
             Assert.Equal(1, tAdmin["group_i"]);
         }

@@ -8,13 +8,13 @@ namespace GALVEVIA.MyControl
 {
     public partial class WPFPasswordBox : UserControl
     {
-        Color mBackColor = Color.FromArgb(69, 69, 69);
-        Color mSelectionBackColor = Color.FromArgb(195, 195, 195);
+        Color mBackColor = Color.FromArgb(64, 64, 64);
+        Color mSelectionBackColor = Color.FromArgb(169, 169, 169);
         Color mSelectionTextColor = Color.WhiteSmoke;
-        Color mTextColor = Color.FromArgb(197, 197, 197);
+        Color mTextColor = Color.WhiteSmoke;
         Color mCaretColor =  Color.WhiteSmoke;
-        Color mBorderColor = Color.FromArgb(195, 195, 195);
-        Color mResBorderColor = Color.FromArgb(195, 195, 195);
+        Color mBorderColor = Color.WhiteSmoke;
+        Color mResBorderColor = Color.WhiteSmoke;
         private bool mReadOnly = false;
         private System.ComponentModel.IContainer components = null;
 
@@ -92,22 +92,22 @@ namespace GALVEVIA.MyControl
                 this.mResBorderColor = this.mBorderColor;
 
                 // GetBrightness is HSL lightness from 0 to 1. Light borders get darker and dark
-                // ones lighter, so the change shows on either. The default 195,195,195 gives about
-                // 0.76, so it becomes 145,145,145.
+                // ones lighter, so the change shows on either. The default WhiteSmoke, 245,245,245,
+                // gives about 0.96, so it becomes 195,195,195.
                 if (this.BorderColor.GetBrightness() >= 0.5f)
                 {
                     // Math.Max keeps each channel at 0 or above, since FromArgb throws outside
                     // 0..255. This overload also sets alpha to 255.
                     this.BorderColor = System.Drawing.Color.FromArgb(Math.Max(0, this.BorderColor.R - 50)
-                                                                        , Math.Max(0, this.BorderColor.R - 50)
-                                                                        , Math.Max(0, this.BorderColor.R - 50));
+                                                                        , Math.Max(0, this.BorderColor.G - 50)
+                                                                        , Math.Max(0, this.BorderColor.B - 50));
                 }
                 else
                 {
                     // For example, 40,40,40 becomes 90,90,90. Math.Min caps each channel at 255.
                     this.BorderColor = System.Drawing.Color.FromArgb(Math.Min(255, this.BorderColor.R + 50)
-                                                                        , Math.Min(255, this.BorderColor.R + 50)
-                                                                        , Math.Min(255, this.BorderColor.R + 50));
+                                                                        , Math.Min(255, this.BorderColor.G + 50)
+                                                                        , Math.Min(255, this.BorderColor.B + 50));
                 }
             }
         }
@@ -239,17 +239,20 @@ namespace GALVEVIA.MyControl
 
         private System.Windows.Forms.Integration.ElementHost elementHost = new System.Windows.Forms.Integration.ElementHost();
         private System.Windows.Controls.PasswordBox textBox = new System.Windows.Controls.PasswordBox();
+        static WPFPasswordBox()
+        {
+            // Class handlers act on every WPF PasswordBox in the process, not only on the one inside
+            // this control, and are never removed, so they are registered once for all instances.
+            System.Windows.EventManager.RegisterClassHandler(typeof(System.Windows.Controls.PasswordBox), System.Windows.Controls.PasswordBox.PreviewMouseLeftButtonDownEvent, new System.Windows.Input.MouseButtonEventHandler(SelectivelyIgnoreMouseButton));
+            System.Windows.EventManager.RegisterClassHandler(typeof(System.Windows.Controls.PasswordBox), System.Windows.Controls.PasswordBox.GotKeyboardFocusEvent, new System.Windows.RoutedEventHandler(SelectAllText));
+            System.Windows.EventManager.RegisterClassHandler(typeof(System.Windows.Controls.PasswordBox), System.Windows.Controls.PasswordBox.MouseDoubleClickEvent, new System.Windows.RoutedEventHandler(SelectAllText));
+        }
+
         public WPFPasswordBox()
         {
             InitializeComponent();
 
             this.DoubleBuffered = true;
-
-            // Class handlers act on every WPF TextBox in the process, not only on one inside this
-            // control.
-            System.Windows.EventManager.RegisterClassHandler(typeof(System.Windows.Controls.TextBox), System.Windows.Controls.TextBox.PreviewMouseLeftButtonDownEvent, new System.Windows.Input.MouseButtonEventHandler(SelectivelyIgnoreMouseButton));
-            System.Windows.EventManager.RegisterClassHandler(typeof(System.Windows.Controls.TextBox), System.Windows.Controls.TextBox.GotKeyboardFocusEvent, new System.Windows.RoutedEventHandler(SelectAllText));
-            System.Windows.EventManager.RegisterClassHandler(typeof(System.Windows.Controls.TextBox), System.Windows.Controls.TextBox.MouseDoubleClickEvent, new System.Windows.RoutedEventHandler(SelectAllText));
 
             this.textBox.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 64, 64, 64));
             this.textBox.BorderThickness = new System.Windows.Thickness(1.5);
@@ -281,18 +284,18 @@ namespace GALVEVIA.MyControl
         
         /// <summary>
         /// This runs on the preview mouse-down, before the box places its caret. It walks up from
-        /// the clicked element to the enclosing TextBox. A source that is not a UIElement starts
+        /// the clicked element to the enclosing PasswordBox. A source that is not a UIElement starts
         /// the walk at null, and the click passes through.
         /// </summary>
-        private void SelectivelyIgnoreMouseButton(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        private static void SelectivelyIgnoreMouseButton(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             System.Windows.DependencyObject parent = e.OriginalSource as System.Windows.UIElement;
-            while (parent != null && !(parent is System.Windows.Controls.TextBox))
+            while (parent != null && !(parent is System.Windows.Controls.PasswordBox))
                 parent = System.Windows.Media.VisualTreeHelper.GetParent(parent);
 
             if (parent != null)
             {
-                var textBox = (System.Windows.Controls.TextBox)parent;
+                var textBox = (System.Windows.Controls.PasswordBox)parent;
                 // Only a click into an unfocused box is swallowed. Focusing raises
                 // GotKeyboardFocus, which selects all. Marking the click handled keeps it from
                 // collapsing that selection to a caret.
@@ -304,11 +307,11 @@ namespace GALVEVIA.MyControl
             }
         }
 
-        private void SelectAllText(object sender, System.Windows.RoutedEventArgs e)
+        private static void SelectAllText(object sender, System.Windows.RoutedEventArgs e)
         {
-            // OriginalSource must itself be the TextBox. An element inside its template does not
-            // trigger SelectAll.
-            var textBox = e.OriginalSource as System.Windows.Controls.TextBox;
+            // OriginalSource must itself be the PasswordBox. An element inside its template does
+            // not trigger SelectAll.
+            var textBox = e.OriginalSource as System.Windows.Controls.PasswordBox;
             if (textBox != null)
                 textBox.SelectAll();
         }

@@ -151,16 +151,16 @@ namespace GALVEVIA.MyControl
                         // Math.Max keeps channels at 0 or above, since FromArgb throws outside
                         // 0..255. This overload also sets alpha to 255.
                         this.BorderColor = System.Drawing.Color.FromArgb(Math.Max(0, this.BorderColor.R - 50)
-                                                                            , Math.Max(0, this.BorderColor.R - 50)
-                                                                            , Math.Max(0, this.BorderColor.R - 50));
+                                                                            , Math.Max(0, this.BorderColor.G - 50)
+                                                                            , Math.Max(0, this.BorderColor.B - 50));
                     }
                     else
                     {
                         // For example, 40,40,40 becomes 90,90,90. Math.Min caps each channel at
                         // 255.
                         this.BorderColor = System.Drawing.Color.FromArgb(Math.Min(255, this.BorderColor.R + 50)
-                                                                            , Math.Min(255, this.BorderColor.R + 50)
-                                                                            , Math.Min(255, this.BorderColor.R + 50));
+                                                                            , Math.Min(255, this.BorderColor.G + 50)
+                                                                            , Math.Min(255, this.BorderColor.B + 50));
                     }
                 }
                 else
@@ -299,15 +299,19 @@ namespace GALVEVIA.MyControl
 
         private System.Windows.Forms.Integration.ElementHost elementHost = new System.Windows.Forms.Integration.ElementHost();
         private System.Windows.Controls.TextBox textBox = new System.Windows.Controls.TextBox();
+        static WPFTextBox()
+        {
+            // Class handlers act on every WPF TextBox in the process, not only on this control's
+            // box, and are never removed, so they are registered once for all instances.
+            System.Windows.EventManager.RegisterClassHandler(typeof(System.Windows.Controls.TextBox), System.Windows.Controls.TextBox.PreviewMouseLeftButtonDownEvent, new System.Windows.Input.MouseButtonEventHandler(SelectivelyIgnoreMouseButton));
+            System.Windows.EventManager.RegisterClassHandler(typeof(System.Windows.Controls.TextBox), System.Windows.Controls.TextBox.GotKeyboardFocusEvent, new System.Windows.RoutedEventHandler(SelectAllText));
+            System.Windows.EventManager.RegisterClassHandler(typeof(System.Windows.Controls.TextBox), System.Windows.Controls.TextBox.MouseDoubleClickEvent, new System.Windows.RoutedEventHandler(SelectAllText));
+        }
+
         public WPFTextBox()
         {
             InitializeComponent();
             this.SetStyle(ControlStyles.DoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
-            // Class handlers act on every WPF TextBox in the process, not only on this control's
-            // box.
-            System.Windows.EventManager.RegisterClassHandler(typeof(System.Windows.Controls.TextBox), System.Windows.Controls.TextBox.PreviewMouseLeftButtonDownEvent, new System.Windows.Input.MouseButtonEventHandler(SelectivelyIgnoreMouseButton));
-            System.Windows.EventManager.RegisterClassHandler(typeof(System.Windows.Controls.TextBox), System.Windows.Controls.TextBox.GotKeyboardFocusEvent, new System.Windows.RoutedEventHandler(SelectAllText));
-            System.Windows.EventManager.RegisterClassHandler(typeof(System.Windows.Controls.TextBox), System.Windows.Controls.TextBox.MouseDoubleClickEvent, new System.Windows.RoutedEventHandler(SelectAllText));
 
             // Brushes are built from the fields, so every colour getter matches the box from the
             // start.
@@ -349,7 +353,7 @@ namespace GALVEVIA.MyControl
         /// the clicked element to the enclosing TextBox. A source that is not a UIElement starts at
         /// null and the click passes through.
         /// </summary>
-        private void SelectivelyIgnoreMouseButton(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        private static void SelectivelyIgnoreMouseButton(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             System.Windows.DependencyObject parent = e.OriginalSource as System.Windows.UIElement;
             while (parent != null && !(parent is System.Windows.Controls.TextBox))
@@ -369,7 +373,7 @@ namespace GALVEVIA.MyControl
             }
         }
 
-        private void SelectAllText(object sender, System.Windows.RoutedEventArgs e)
+        private static void SelectAllText(object sender, System.Windows.RoutedEventArgs e)
         {
             // OriginalSource must itself be the TextBox. A part of its template does not trigger
             // SelectAll.

@@ -136,7 +136,7 @@ namespace GALVEVIA.MyData
                 switch (Country)
                 {
                     case eCountry.English	: return "Hold Count";  
-                    case eCountry.China 	: return "保留解除";  
+                    case eCountry.China 	: return "保留数量";  
                     case eCountry.Poland	: return "ilość wstrzymywanie";  
                      default : return "Hold Count";
                 }

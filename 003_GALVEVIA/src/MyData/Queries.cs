@@ -20,7 +20,7 @@ namespace GALVEVIA.MyData
         public static Query SelectUsers(string groupKeys, string userId, string from, string to)
         {
             var sql = new StringBuilder(
-                "SELECT user_id, user_pw, name, depart, " +
+                "SELECT user_id, name, depart, " +
                 "CASE group_i WHEN 1 THEN 'Administrators' ELSE 'Users' END AS [group], group_i, " +
                 "cr_time, login_time, comment FROM users WHERE 1 = 1");
             var parameters = new List<SqlParameter>();

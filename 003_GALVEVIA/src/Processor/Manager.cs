@@ -336,10 +336,10 @@ namespace GALVEVIA.Processor
                     ExternalMethods.SafeClosing(Application.OpenForms.OfType<Form>().Where(_f => _f is FrmWait && _f.Visible).First());
                 }
 
-                // LogManagement.Instance is null if the failure came from Init itself, so this
-                // call would throw.
-                LogManagement.Instance.ERROR($"SqlException - {e}");
-                LogManagement.Instance.Stop();
+                // LogManagement.Instance is null if the failure came from Init itself, so the log
+                // is skipped then.
+                LogManagement.Instance?.ERROR($"SqlException - {e}");
+                LogManagement.Instance?.Stop();
                 MessageBox.Show(e.Message + "\r\n\r\nThe system could not be started.", "Error");
                 Application.Exit();
                 // Environment.Exit is needed because Application.Exit alone does not stop the
@@ -353,8 +353,8 @@ namespace GALVEVIA.Processor
                     ExternalMethods.SafeClosing(Application.OpenForms.OfType<Form>().Where(_f => _f is FrmWait && _f.Visible).First());
                 }
 
-                LogManagement.Instance.ERROR($"{e}");
-                LogManagement.Instance.Stop();
+                LogManagement.Instance?.ERROR($"{e}");
+                LogManagement.Instance?.Stop();
                 MessageBox.Show(e.Message + "\r\n\r\nThe system could not be started.", "Error");
                 Application.Exit();
                 System.Environment.Exit(System.Environment.ExitCode);

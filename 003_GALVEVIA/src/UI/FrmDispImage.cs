@@ -28,6 +28,7 @@ namespace GALVEVIA.UI
                         Properties.Resources.Zoom.Width / 2,
                         Properties.Resources.Zoom.Height / 2 - 2);
                     mZoomInCursor = new Cursor(bmp.GetHicon());
+                    g.Dispose();
                 }
                 // Half of int.MaxValue in each direction lets scroll values follow negative image
                 // offsets.
@@ -254,7 +255,7 @@ namespace GALVEVIA.UI
             // Requires Ctrl alone; Ctrl with another modifier does not show the magnifier.
             if (e.Modifiers == Keys.Control)
             {
-                if (ProductManagement.Instance.Images[ProductManagement.Instance.KeyNames[SelImageIndex]] != null)
+                if (ProductManagement.Instance.Images.TryGetValue(ProductManagement.Instance.KeyNames[SelImageIndex], out Image img) && img != null)
                 {
                     this.Cursor = mZoomInCursor;
                 }
@@ -300,7 +301,7 @@ namespace GALVEVIA.UI
             // OnMouseMove and OnMouseUp.
             if (this.Cursor == Cursors.Default && mZoomIndex > 0)
             {
-                if (ProductManagement.Instance.Images[ProductManagement.Instance.KeyNames[SelImageIndex]] != null)
+                if (ProductManagement.Instance.Images.TryGetValue(ProductManagement.Instance.KeyNames[SelImageIndex], out Image img) && img != null)
                 {
                     this.Cursor = Cursors.NoMove2D;
                     mMouseDownPosition = e.Location;
@@ -334,7 +335,7 @@ namespace GALVEVIA.UI
             base.OnMouseMove(e);
             if (Control.ModifierKeys == Keys.Control)
             {
-                if (ProductManagement.Instance.Images[ProductManagement.Instance.KeyNames[SelImageIndex]] != null)
+                if (ProductManagement.Instance.Images.TryGetValue(ProductManagement.Instance.KeyNames[SelImageIndex], out Image img) && img != null)
                 {
                     this.Cursor = mZoomInCursor;
                 }
@@ -426,8 +427,9 @@ namespace GALVEVIA.UI
                         UpdateZoom();
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    LogManagement.Instance.ERROR(ex);
                 }
             }
             else

@@ -164,6 +164,7 @@ namespace GALVEVIA.UI
                     gp.DrawImage(GALVEVIA.Properties.Resources.Zoom, (GALVEVIA.Properties.Resources.Zoom.Width / 2), (GALVEVIA.Properties.Resources.Zoom.Height / 2) - 2);
 
                     mZoomInCursor = new System.Windows.Forms.Cursor(bitmap.GetHicon());
+                    gp.Dispose();
                 }
 
                 vScroll.Maximum = SCROLL_MAXVALUE;

@@ -206,6 +206,8 @@ namespace GALVEVIA.Processor.UI
             };
             lstIDList.DrawItem += delegate(object sender, DrawItemEventArgs e)
             {
+                // An empty list still draws once, with index -1 and no item to show.
+                if (e.Index < 0) { return; }
                 e.Graphics.PageUnit            = GraphicsUnit.Pixel;
                 e.Graphics.PixelOffsetMode     = PixelOffsetMode.HighQuality;
                 e.Graphics.InterpolationMode   = InterpolationMode.HighQualityBicubic;
@@ -506,9 +508,8 @@ namespace GALVEVIA.Processor.UI
                     mForm.Close();
                     return;
                 }
-                // The ID is read again from the text box instead of using pUserID. Both are
-                // trimmed, so they match unless the text changed during the await.
-                USER_ID                = txtUserID.Text.Trim();
+                // The ID is the one the host checked, whatever the text box holds after the await.
+                USER_ID                = pUserID;
                 mForm.DialogResult     = DialogResult.OK;
                 mForm.Close();
             }

@@ -110,10 +110,10 @@ namespace GALVEVIA.Processor.UI
                 addRPCs = string.Join(",", rows.Select(_row => _row.Cells["review_pc_ip"].Value.ToString()));
             }
             //
-            if (removeRPCs.Length > 0 || addRPCs.Length > 0)
+            if ((removeRPCs.Length > 0 || addRPCs.Length > 0) && mCurRow[0] >= 0)
             {   //Dispatching RPC 정보가 변경되었으면
                 // The change is sent for the equipment row remembered in mCurRow[0], not for the
-                // text in the equipment ID box.
+                // text in the equipment ID box. With no equipment loaded there is none to send.
                 ExecuteDispatchingRule(grdEqp["eqp_id", mCurRow[0]].Value.ToString(), removeRPCs, addRPCs);
             }
             else { /*그외는 변경없이 종료*/ }
@@ -302,7 +302,7 @@ namespace GALVEVIA.Processor.UI
                     if (row >= 0)
                     {
                         grdDispatching.ClearSelection();
-                        if (row < grdDispatching.RowCount - 1)
+                        if (row <= grdDispatching.RowCount - 1)
                         {
                             for (int _row = row; _row >= 0; _row--)
                             {
@@ -676,14 +676,15 @@ namespace GALVEVIA.Processor.UI
                 }
                 else if (pAction == eAction.Update)
                 {
-                    // Update edits the row in mCurRow[0]. The ID itself is not changed, since a
-                    // matching ID is what selects Update.
-                    grdEqp["ftp_path", mCurRow[0]].Value = pImagePath;
-                    grdEqp["comment", mCurRow[0]].Value = pMemo;
+                    // Update edits the row of the ID sent, which may differ from the selected one.
+                    // The ID itself is not changed, since a matching ID is what selects Update.
+                    int row = grdEqp.Rows.OfType<DataGridViewRow>().First(_row => _row.Cells["eqp_id"].Value.ToString() == pEqpID).Index;
+                    grdEqp["ftp_path", row].Value = pImagePath;
+                    grdEqp["comment", row].Value = pMemo;
                 }
                 else
                 {
-                    int row = mCurRow[0];
+                    int row = grdEqp.Rows.OfType<DataGridViewRow>().First(_row => _row.Cells["eqp_id"].Value.ToString() == pEqpID).Index;
                     //
                     grdEqp.Rows.RemoveAt(row);
                     //
@@ -702,6 +703,7 @@ namespace GALVEVIA.Processor.UI
                     }
                     else
                     {   //등록된 목록이 없을 때
+                        mCurRow[0] = -1;
                         txtEqpID.Text = string.Empty;
                         txtImagePath.Text = string.Empty;
                         txtEqpMemo.Text = string.Empty;
@@ -826,14 +828,15 @@ namespace GALVEVIA.Processor.UI
                 }
                 else if (pAction == eAction.Update)
                 {
-                    // Update rewrites the row in mCurRow[1], including the IP.
-                    grdRPC["review_pc_ip", mCurRow[1]].Value = pRPCIP;
-                    grdRPC["id", mCurRow[1]].Value = pRPCID;
-                    grdRPC["comment", mCurRow[1]].Value = pMemo;
+                    // Update rewrites the row of the IP sent, which may differ from the selected one.
+                    int row = grdRPC.Rows.OfType<DataGridViewRow>().First(_row => _row.Cells["review_pc_ip"].Value.ToString() == pRPCIP).Index;
+                    grdRPC["review_pc_ip", row].Value = pRPCIP;
+                    grdRPC["id", row].Value = pRPCID;
+                    grdRPC["comment", row].Value = pMemo;
                 }
                 else
                 {
-                    int row = mCurRow[1];
+                    int row = grdRPC.Rows.OfType<DataGridViewRow>().First(_row => _row.Cells["review_pc_ip"].Value.ToString() == pRPCIP).Index;
                     //
                     for (int _rev = 0; _rev < grdDispatching.RowCount; _rev++)
                     {
@@ -861,6 +864,7 @@ namespace GALVEVIA.Processor.UI
                     }
                     else
                     {   //등록된 목록이 없을 때
+                        mCurRow[1] = -1;
                         txtRPCIP.Text = string.Empty;
                         txtRPCID.Text = string.Empty;
                         txtRPCMemo.Text = string.Empty;

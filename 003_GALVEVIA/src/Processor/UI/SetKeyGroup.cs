@@ -131,12 +131,12 @@ namespace GALVEVIA.Processor.UI
 
         /// <summary>
         /// Checks that the name and all five keys are non-empty and that the five keys are pairwise
-        /// distinct before writing anything. Name emptiness is checked on the untrimmed text, but
-        /// Save stores the trimmed name.
+        /// distinct before writing anything. Name emptiness is checked on the trimmed text, the
+        /// name Save stores.
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
-            if (txtName.Text.Length <= 0)
+            if (txtName.Text.Trim().Length <= 0)
             {
                 ExternalMethods.ShowMessageBox(mForm, "Enter the group name correctly.",
                     caption: "Input Error",

@@ -277,8 +277,14 @@ namespace GALVEVIA.Processor.UI
             }
             if (txtJudgementStartAlarm.Tag.ToString() != txtJudgementStartAlarm.Text)
             {
-                // The size check runs only when a new sound path was chosen. FileInfo.Length
-                // throws if the file no longer exists.
+                // The size check runs only when a new sound path was chosen, and only on a file
+                // that exists.
+                if (!File.Exists(txtJudgementStartAlarm.Text))
+                {
+                    mForm.ShowMessageBox("The sound file does not exist.", "File Error", icon: MessageBoxIcon.Error);
+                    btnJudgementStartAlarmSel.Focus();
+                    return;
+                }
                 FileInfo _FInfo = new FileInfo(txtJudgementStartAlarm.Text);
                 if (_FInfo.Length > 1024000)
                 {

@@ -177,12 +177,12 @@ namespace GALVEVIA.Processor.UI
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // Passwords are compared without case, so "Abc" and "abc" count as a match. In update
-            // mode the check runs only when the confirm box has text, so an empty confirm box
-            // skips the password change.
+            // Passwords must match exactly, letter case included. In update mode the check runs
+            // only when the confirm box has text, so an empty confirm box skips the password
+            // change.
             if (txtPass2.Text.Length > 0 || mTxnType == eTxnType.Create)
             {
-                if (txtPass1.Text.ToLower() != txtPass2.Text.ToLower())
+                if (txtPass1.Text != txtPass2.Text)
                 {
                     mForm.Cursor = Cursors.Default;
                     mForm.ShowMessageBox("It does not match the confirm password.", "Error", 0, MessageBoxIcon.Error, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
@@ -201,9 +201,9 @@ namespace GALVEVIA.Processor.UI
                     return;
                 }
 
-                // This pattern tests only the last character, which must be a digit or an
-                // uppercase letter. "ab1" passes, "AB-" fails.
-                Regex regex = new Regex(@"[0-9A-Z]$");
+                // Every character must be a digit or an uppercase letter. "AB1" passes, "ab1" and
+                // "AB-1" fail.
+                Regex regex = new Regex(@"^[0-9A-Z]+$");
                 if (!regex.IsMatch(txtUserID.Text))
                 {
                     mForm.Cursor = Cursors.Default;

@@ -433,7 +433,7 @@ namespace GALVEVIA.Processor.UI
                         {
                             grdData["NO", i].Value = (i + 1).ToString();
                             grdData["user_id", i].Value = data.Rows[i]["user_id"].ToString();
-                            grdData["user_pw", i].Value = data.Rows[i]["user_pw"].ToString();
+                            grdData["user_pw", i].Value = "********";
                             grdData["name", i].Value = data.Rows[i]["name"].ToString();
                             grdData["depart", i].Value = data.Rows[i]["depart"].ToString();
                             grdData["group", i].Value = data.Rows[i]["group"].ToString();

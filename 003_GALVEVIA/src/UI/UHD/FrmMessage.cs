@@ -133,6 +133,7 @@ namespace GALVEVIA.UI.UHD
 		{
 			base.OnFormClosing(e);
 			mTmrAUtoClose?.Stop();
+			mTmrAUtoClose?.Dispose();
 		}
 
 		protected override void OnKeyDown(KeyEventArgs e)
@@ -140,9 +141,10 @@ namespace GALVEVIA.UI.UHD
 			base.OnKeyDown(e);
 			if (e.KeyCode == Keys.Escape)
 			{
-				// This is reached only because KeyPreview is true. Escape yields OK, Yes or Retry,
-				// not Cancel.
-				btnOK.PerformClick();
+				// This is reached only because KeyPreview is true. Escape yields No or Cancel where
+				// that button is shown, and OK otherwise.
+				if (btnNo.Visible) btnNo.PerformClick();
+				else btnOK.PerformClick();
 			}
 		}
 

@@ -26,11 +26,13 @@ namespace GALVEVIA.UI.UHD
                     ctrl.Font = new Font(ctrl.Font.Name, ctrl.Font.Size * 96 / dx, ctrl.Font.Style);
                     // Only one level of children is scaled, which covers the text boxes and labels
                     // inside the group boxes. Deeper controls keep their designer size, and the
-                    // WPF text boxes' own children are not walked.
+                    // WPF text boxes' own children are not walked. A child without a font of its
+                    // own already shows the parent's scaled font, so it is left as it is.
                     if (ctrl.HasChildren && ctrl is not MyControl.WPFTextBox && ctrl is not MyControl.WPFPasswordBox)
                     {
                         foreach (Control xctrl in ctrl.Controls)
                         {
+                            if (ReferenceEquals(xctrl.Font, ctrl.Font)) continue;
                             xctrl.Font = new Font(xctrl.Font.Name, xctrl.Font.Size * 96 / dx, xctrl.Font.Style);
                         }
                     }

@@ -46,8 +46,14 @@ namespace GALVEVIA.Processor.UI.SPC
             mInstance = this;
 
             // The instance is cleared when the form closes, so callers of Instance must handle
-            // null after that.
-            mForm.FormClosing += (sender, e) => { mInstance = null; };
+            // null after that. The shared judge labels outlive the form, so their clicks are
+            // detached from it, and Proc ends once this is no longer the instance.
+            mForm.FormClosing += (sender, e) =>
+            {
+                mInstance = null;
+                LogicManagement.Instance.lblInspEndGood.Click -= LblInspEndGoodNG_Click;
+                LogicManagement.Instance.lblInspEndNG.Click -= LblInspEndGoodNG_Click;
+            };
 
             // Each public property is filled with the form control of the same name, searched
             // through all nested controls. grdData and lblTotCount therefore depend on the form
@@ -439,6 +445,10 @@ namespace GALVEVIA.Processor.UI.SPC
         {
             for (; ; )
             {
+                if (mInstance != this)
+                {
+                    return;
+                }
                 if (mIsInspComplete.HasValue == false)
                 {
                     Thread.Sleep(100);
@@ -458,6 +468,10 @@ namespace GALVEVIA.Processor.UI.SPC
                         // restores their colours when it comes back.
                         while (mIsInspComplete.Value == false || (mInspJudge != 1 && mInspJudge != 2))
                         {
+                            if (mInstance != this)
+                            {
+                                return;
+                            }
                             if (Memory.Instance.SystemType == 2)
                             {
                                 if (_isConnected == true && HostManagement.Instance.Connected == false)

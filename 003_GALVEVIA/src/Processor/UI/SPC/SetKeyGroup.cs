@@ -135,9 +135,9 @@ namespace GALVEVIA.Processor.UI.SPC
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // The name length is checked untrimmed, but Save and Delete match on the trimmed name.
-            // An all-space name therefore passes this check.
-            if (txtName.Text.Length <= 0)
+            // The name is checked trimmed, as Save and Delete match on the trimmed name, so an
+            // all-space name is refused.
+            if (txtName.Text.Trim().Length <= 0)
             {
                 mForm.ShowMessageBox("Enter the group name correctly.", "Input Error");
                 txtName.Focus();
@@ -486,8 +486,8 @@ namespace GALVEVIA.Processor.UI.SPC
                 }
 
                 // A new group is appended at the end of the file and the grid, and its row is
-                // selected. mCurRow is set first so the selection handler treats it as the current
-                // row.
+                // selected. The selection handler loads it as the current row, so Save reads
+                // Update and Delete is enabled.
                 if (!isIns)
                 {
                     var node = document.CreateElement("Group");
@@ -514,8 +514,7 @@ namespace GALVEVIA.Processor.UI.SPC
                         txtShortcutKey_Popup.Text});
 
                     grdData.ClearSelection();
-                    mCurRow = grdData.RowCount - 1;
-                    grdData.Rows[mCurRow].Selected = true;
+                    grdData.Rows[grdData.RowCount - 1].Selected = true;
                 }
 
                 document.Save(filePath);

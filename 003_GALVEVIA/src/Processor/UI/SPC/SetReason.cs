@@ -83,11 +83,11 @@ namespace GALVEVIA.Processor.UI.SPC
         {
             IsChanged = false;
             mForm = pForm;
-            // Detaches the ListChanged handler when the form closes. This assumes grdData still
-            // holds the DataTable that GetData bound to it.
+            // Detaches the ListChanged handler when the form closes, from the DataTable that
+            // GetData bound to grdData, if it bound one.
             mForm.FormClosed += (sender, e) =>
             {
-                (grdData.DataSource as DataTable).DefaultView.ListChanged -= DefaultView_ListChanged;
+                if (grdData.DataSource is DataTable tTable) tTable.DefaultView.ListChanged -= DefaultView_ListChanged;
             };
 
             /// 화면에서 사용할 컴포넌트 선언
@@ -120,7 +120,8 @@ namespace GALVEVIA.Processor.UI.SPC
             /// 데이터 조회
             GetData();
 
-            (grdData.DataSource as DataTable).DefaultView.ListChanged += DefaultView_ListChanged;
+            // GetData binds no table when the database cannot be opened.
+            if (grdData.DataSource is DataTable tData) tData.DefaultView.ListChanged += DefaultView_ListChanged;
         }
 
         /// <summary>
@@ -231,8 +232,9 @@ namespace GALVEVIA.Processor.UI.SPC
         private void txtType_TextChanged(object sender, System.Windows.Controls.TextChangedEventArgs e)
         {
             // Add switches to Update as soon as the trimmed type text matches an existing r_type.
-            // The quotes are doubled so the Select filter stays valid.
-            if((grdData.DataSource as DataTable).Select("r_type = '" + txtType.Text.Trim().Replace("'", "''") + "'").Length > 0)
+            // The quotes are doubled so the Select filter stays valid. Without a bound table
+            // nothing matches.
+            if((grdData.DataSource as DataTable)?.Select("r_type = '" + txtType.Text.Trim().Replace("'", "''") + "'").Length > 0)
             {
                 btnAddReason.SetText("Update");
                 btnDeleteReason.Enabled = true;
