@@ -10,7 +10,7 @@ namespace StandIn
     {
         private const string Usage =
             "StandIn [--port N (1433)] [--host-port N (5000)] [--db FILE (standin.db)]\n" +
-            "        [--schema FILE (003_GALVEVIA/src/Database/Schema.sql)] [--seed FILE (stubs/StandIn/seed.sql)]\n" +
+            "        [--schema FILE (GALVEVIA/src/Database/Schema.sql)] [--seed FILE (stubs/StandIn/seed.sql)]\n" +
             "Relative default paths are looked up from the working directory and the program's folder upwards.";
 
         public static int Main(string[] args)
@@ -30,7 +30,7 @@ namespace StandIn
                         case "-h": case "--help": Console.WriteLine(Usage); return 0;
                         default: throw new ArgumentException("unknown option " + args[i]);
                     }
-                schema = schema ?? FindUp("003_GALVEVIA/src/Database/Schema.sql");
+                schema = schema ?? FindUp("GALVEVIA/src/Database/Schema.sql");
                 seed = seed ?? FindUp("stubs/StandIn/seed.sql");
             }
             catch (Exception ex)

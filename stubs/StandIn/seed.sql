@@ -1,5 +1,5 @@
 -- Seed for the SQLite stand-in (stubs/StandIn), for trying GALVEVIA by hand; the tests do not load it.
--- Runs after 003_GALVEVIA/src/Database/Schema.sql. It is SQLite: times are made with datetime('now', ...)
+-- Runs after GALVEVIA/src/Database/Schema.sql. It is SQLite: times are made with datetime('now', ...)
 -- so the rows fall inside the screens' default "today" periods.
 -- {IMAGES} is replaced, when the seed is loaded, by the absolute path of the images/ folder beside this
 -- file, so image paths resolve whatever the working directory of GALVEVIA is.

@@ -28,7 +28,7 @@ namespace GALVEVIA.Tests
         {
             Folder = Path.Combine(Path.GetTempPath(), "galvevia-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(Folder, "Config"));
-            string tShipped = File.ReadAllText(Path.Combine(StandInFixture.RepoRoot(), "003_GALVEVIA", "Config", "Config.xml"));
+            string tShipped = File.ReadAllText(Path.Combine(StandInFixture.RepoRoot(), "GALVEVIA", "Config", "Config.xml"));
             File.WriteAllText(Path.Combine(Folder, "Config", "Config.xml"),
                 tShipped.Replace("<LogFolder>Log</LogFolder>", "<LogFolder>TestLog</LogFolder>")
                         .Replace("<RollingStyle>DAY</RollingStyle>", "<RollingStyle>HOUR</RollingStyle>")

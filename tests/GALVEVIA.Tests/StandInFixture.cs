@@ -34,7 +34,7 @@ namespace GALVEVIA.Tests
         internal StandInFixture(string pSeedFile)
         {
             DbFile = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N") + ".db");
-            Store.CreateDatabase(DbFile, Path.Combine(RepoRoot(), "003_GALVEVIA", "src", "Database", "Schema.sql"), pSeedFile);
+            Store.CreateDatabase(DbFile, Path.Combine(RepoRoot(), "GALVEVIA", "src", "Database", "Schema.sql"), pSeedFile);
             Store = new Store(DbFile);
             mSql = new SqlServerStandIn(Store);
             mSql.Start();
@@ -46,7 +46,7 @@ namespace GALVEVIA.Tests
         public static string RepoRoot()
         {
             var tDir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); // the test assembly folder (not a shadow copy)
-            while (tDir != null && !File.Exists(Path.Combine(tDir.FullName, "003_GALVEVIA", "src", "Database", "Schema.sql")))
+            while (tDir != null && !File.Exists(Path.Combine(tDir.FullName, "GALVEVIA", "src", "Database", "Schema.sql")))
             {
                 tDir = tDir.Parent;
             }
