@@ -157,14 +157,11 @@ namespace WELVOBEX.Framework.DB.MSSQL
         {
             long IS_NORMAL = 0;
             long IS_CONNECTING = 1;
-
-            long Original = IS_NORMAL;
-            long Value = IS_CONNECTING;
             
             // This marks a connect in progress whether or not one already is. A concurrent Execute
             // or GetData then sees a nonzero flag and reports "db closed" instead of starting its
             // own reopen.
-            _ = Interlocked.CompareExchange(ref IsConnecting, Value, Original);
+            _ = Interlocked.CompareExchange(ref IsConnecting, IS_CONNECTING, IS_NORMAL);
 
             // The decrement happens before the first attempt, so retryCnt counts total attempts. A
             // value of 3 gives three tries; 0 or 1 gives a single try with no retry.
@@ -172,103 +169,100 @@ namespace WELVOBEX.Framework.DB.MSSQL
 
             if (pTimeout > 0)
             {
-                using (var ConSource = new CancellationTokenSource())
+                try
                 {
-                    try
+                    DBOpen(pTimeout);
+
+                    Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
+
+                    OnDBOpened?.Invoke(this, this.Address);
+                }
+                catch (AggregateException)
+                {
+                    this.Close();
+
+                    if (retryCnt > 0)
                     {
-                        DBOpen(pTimeout);
-
-                        Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
-
-                        OnDBOpened?.Invoke(this, this.Address);
+                        Thread.Sleep(100);
+                        this.Open(pTimeout, retryCnt);
+                        return;
                     }
-                    catch (AggregateException)
+
+                    // OpenAsync(...).Wait() wraps failures, including the token timeout, in
+                    // AggregateException. Such a failure ends here as a TimeoutException once
+                    // no retries are left, and the flag is cleared so a later call can reopen.
+                    Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
+                    throw new TimeoutException();
+                }
+                catch (InvalidOperationException)
+                {
+                    this.Close();
+
+                    if (retryCnt > 0)
                     {
-                        this.Close();
-
-                        if (retryCnt > 0)
-                        {
-                            Thread.Sleep(100);
-                            this.Open(pTimeout, retryCnt);
-                            return;
-                        }
-
-                        // OpenAsync(...).Wait() wraps failures, including the token timeout, in
-                        // AggregateException. Such a failure ends here as a TimeoutException once
-                        // no retries are left, and the flag is cleared so a later call can reopen.
-                        Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
-                        throw new TimeoutException();
+                        Thread.Sleep(100);
+                        this.Open(pTimeout, retryCnt);
+                        return;
                     }
-                    catch (InvalidOperationException)
+
+                    Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
+                    throw;
+                }
+                catch (TaskCanceledException)
+                {
+                    this.Close();
+
+                    if (retryCnt > 0)
                     {
-                        this.Close();
-
-                        if (retryCnt > 0)
-                        {
-                            Thread.Sleep(100);
-                            this.Open(pTimeout, retryCnt);
-                            return;
-                        }
-
-                        Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
-                        throw;
+                        Thread.Sleep(100);
+                        this.Open(pTimeout, retryCnt);
+                        return;
                     }
-                    catch (TaskCanceledException)
+
+                    Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
+                    throw;
+                }
+                catch (OperationCanceledException)
+                {
+                    this.Close();
+
+                    if (retryCnt > 0)
                     {
-                        this.Close();
-
-                        if (retryCnt > 0)
-                        {
-                            Thread.Sleep(100);
-                            this.Open(pTimeout, retryCnt);
-                            return;
-                        }
-
-                        Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
-                        throw;
+                        Thread.Sleep(100);
+                        this.Open(pTimeout, retryCnt);
+                        return;
                     }
-                    catch (OperationCanceledException)
+
+                    Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
+                    throw;
+                }
+                catch (SqlException)
+                {
+                    this.Close();
+
+                    if (retryCnt > 0)
                     {
-                        this.Close();
-
-                        if (retryCnt > 0)
-                        {
-                            Thread.Sleep(100);
-                            this.Open(pTimeout, retryCnt);
-                            return;
-                        }
-
-                        Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
-                        throw;
+                        Thread.Sleep(100);
+                        this.Open(pTimeout, retryCnt);
+                        return;
                     }
-                    catch (SqlException)
+
+                    Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
+                    throw;
+                }
+                catch (Exception)
+                {
+                    this.Close();
+
+                    if (retryCnt > 0)
                     {
-                        this.Close();
-
-                        if (retryCnt > 0)
-                        {
-                            Thread.Sleep(100);
-                            this.Open(pTimeout, retryCnt);
-                            return;
-                        }
-
-                        Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
-                        throw;
+                        Thread.Sleep(100);
+                        this.Open(pTimeout, retryCnt);
+                        return;
                     }
-                    catch (Exception)
-                    {
-                        this.Close();
 
-                        if (retryCnt > 0)
-                        {
-                            Thread.Sleep(100);
-                            this.Open(pTimeout, retryCnt);
-                            return;
-                        }
-
-                        Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
-                        throw;
-                    }
+                    Interlocked.CompareExchange(ref IsConnecting, IS_NORMAL, IS_CONNECTING);
+                    throw;
                 }
             }
             else
@@ -330,45 +324,42 @@ namespace WELVOBEX.Framework.DB.MSSQL
                     cnt = 3;
                 }
 
-                using (var ConSource = new CancellationTokenSource())
+                try
                 {
-                    try
-                    {
-                        DBOpen(3000);
+                    DBOpen(3000);
 
-                        // This clears the flag set by whoever queued this loop, so a later failure
-                        // can schedule a new reopen.
-                        Interlocked.CompareExchange(ref IsConnecting, 0, 1);
+                    // This clears the flag set by whoever queued this loop, so a later failure
+                    // can schedule a new reopen.
+                    Interlocked.CompareExchange(ref IsConnecting, 0, 1);
 
-                        OnLog?.Invoke(this, $"[INFO] Success DB Reopen.({Address})");
-                        OnDBOpened?.Invoke(this, Address);
+                    OnLog?.Invoke(this, $"[INFO] Success DB Reopen.({Address})");
+                    OnDBOpened?.Invoke(this, Address);
 
-                        return;
-                    }
-                    catch (TaskCanceledException ex)
-                    {
-                        OnLog?.Invoke(this, $"[{DBName}] [ERROR] {ex.Message}");
+                    return;
+                }
+                catch (TaskCanceledException ex)
+                {
+                    OnLog?.Invoke(this, $"[{DBName}] [ERROR] {ex.Message}");
 
-                        Close();
-                    }
-                    catch (OperationCanceledException ex)
-                    {
-                        OnLog?.Invoke(this, $"[{DBName}] [ERROR] {ex.Message}");
+                    Close();
+                }
+                catch (OperationCanceledException ex)
+                {
+                    OnLog?.Invoke(this, $"[{DBName}] [ERROR] {ex.Message}");
 
-                        Close();
-                    }
-                    catch (SqlException ex)
-                    {
-                        OnLog?.Invoke(this, $"[{DBName}] [ERROR] {ex.Message}");
+                    Close();
+                }
+                catch (SqlException ex)
+                {
+                    OnLog?.Invoke(this, $"[{DBName}] [ERROR] {ex.Message}");
 
-                        Close();
-                    }
-                    catch (Exception ex)
-                    {
-                        OnLog?.Invoke(this, $"[{DBName}] [ERROR] {ex.Message}");
+                    Close();
+                }
+                catch (Exception ex)
+                {
+                    OnLog?.Invoke(this, $"[{DBName}] [ERROR] {ex.Message}");
 
-                        this.Close();
-                    }
+                    this.Close();
                 }
                 Thread.Sleep(200);
             }
