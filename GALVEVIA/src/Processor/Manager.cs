@@ -296,7 +296,7 @@ namespace GALVEVIA.Processor
                 Application.ApplicationExit += Application_ApplicationExit;
 
                 // SystemType 2 is the large-display mode that shows a waiting screen.
-                if (Memory.Instance.SystemType == 2)
+                if (Memory.Instance.SystemType == (int)Define.eSystemType.Preview)
                 {
                     Program.CloseWait();
 
@@ -329,7 +329,7 @@ namespace GALVEVIA.Processor
             }
             catch (System.Data.SqlClient.SqlException e)
             {
-                if (Memory.Instance.SystemType == 2)
+                if (Memory.Instance.SystemType == (int)Define.eSystemType.Preview)
                 {
                     // First() throws if no visible FrmWait remains, for example when the failure
                     // came after the wait loop.
@@ -348,7 +348,7 @@ namespace GALVEVIA.Processor
             }
             catch (Exception e)
             {
-                if (Memory.Instance.SystemType == 2)
+                if (Memory.Instance.SystemType == (int)Define.eSystemType.Preview)
                 {
                     ExternalMethods.SafeClosing(Application.OpenForms.OfType<Form>().Where(_f => _f is FrmWait && _f.Visible).First());
                 }

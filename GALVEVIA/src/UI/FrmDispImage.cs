@@ -14,7 +14,7 @@ namespace GALVEVIA.UI
             DoubleBuffered = true;
             // Only SystemType 2 builds the magnifier cursor and the wide scroll ranges. Otherwise
             // mZoomInCursor stays null.
-            if (Memory.Instance.SystemType == 2)
+            if (Memory.Instance.SystemType == (int)Define.eSystemType.Preview)
             {
                 // The Zoom image is drawn into a canvas half again as large, offset right and
                 // down, so the glyph sits away from the cursor's top-left corner. Example: a 32x32
@@ -713,7 +713,7 @@ namespace GALVEVIA.UI
         public void SetCenter()
         {
             // SystemType 1 leaves the image where it is.
-            if (Memory.Instance.SystemType == 1) return;
+            if (Memory.Instance.SystemType == (int)Define.eSystemType.Vision) return;
             SetCenterH();
             SetCenterV();
             VisibleScroll();

@@ -56,9 +56,9 @@ namespace GALVEVIA.UI.FHD
             // TITLE_RECTS[1]
             new Rectangle(30 - 4, 94 + 243, IMAGE_TITLE_WIDTH, IMAGE_SIZE_H),
             // TITLE_RECTS[2]
-            new Rectangle(30 - 4, 94 + 2*239 + 2*4, IMAGE_TITLE_WIDTH, 239),
+            new Rectangle(30 - 4, 94 + 2*IMAGE_SIZE_H + 2*IMAGE_SEP_LINE_WIDTH, IMAGE_TITLE_WIDTH, IMAGE_SIZE_H),
             // TITLE_RECTS[3]
-            new Rectangle(30 - 4, 94 + 3*239 + 3*4, IMAGE_TITLE_WIDTH, 235)
+            new Rectangle(30 - 4, 94 + 3*IMAGE_SIZE_H + 3*IMAGE_SEP_LINE_WIDTH, IMAGE_TITLE_WIDTH, 235)
         };
         public Rectangle IMAGE_AREA_RECT;
 
@@ -118,10 +118,10 @@ namespace GALVEVIA.UI.FHD
                 // area and 74 px wide. Each height leaves room for a 24 px shortcut strip: 239 -
                 // 24 = 215. The last row loses another round(24 * 0.2) = 5 px, giving 210.
                 CAT_TITLE_RECT = new Rectangle[] {
-                    new Rectangle(IMAGE_AREA_RECT.Left - 4, IMAGE_RECTS[0].Top, 74, IMAGE_RECTS[0].Height - rectFooter.Height),
-                    new Rectangle(IMAGE_AREA_RECT.Left - 4, IMAGE_RECTS[4].Top, 74, IMAGE_RECTS[4].Height - rectFooter.Height),
-                    new Rectangle(IMAGE_AREA_RECT.Left - 4, IMAGE_RECTS[8].Top , 74, IMAGE_RECTS[8].Height - rectFooter.Height),
-                    new Rectangle(IMAGE_AREA_RECT.Left - 4, IMAGE_RECTS[12].Top, 74, IMAGE_RECTS[12].Height - rectFooter.Height - (int)Math.Round((double)rectFooter.Height * 0.2, 0, MidpointRounding.AwayFromZero))
+                    new Rectangle(IMAGE_AREA_RECT.Left - IMAGE_SEP_LINE_WIDTH, IMAGE_RECTS[0].Top, 74, IMAGE_RECTS[0].Height - rectFooter.Height),
+                    new Rectangle(IMAGE_AREA_RECT.Left - IMAGE_SEP_LINE_WIDTH, IMAGE_RECTS[4].Top, 74, IMAGE_RECTS[4].Height - rectFooter.Height),
+                    new Rectangle(IMAGE_AREA_RECT.Left - IMAGE_SEP_LINE_WIDTH, IMAGE_RECTS[8].Top , 74, IMAGE_RECTS[8].Height - rectFooter.Height),
+                    new Rectangle(IMAGE_AREA_RECT.Left - IMAGE_SEP_LINE_WIDTH, IMAGE_RECTS[12].Top, 74, IMAGE_RECTS[12].Height - rectFooter.Height - (int)Math.Round((double)rectFooter.Height * 0.2, 0, MidpointRounding.AwayFromZero))
                 };
 
                 //SHORTKEY_RECT
@@ -144,10 +144,10 @@ namespace GALVEVIA.UI.FHD
 
                 CAT_JUDGE_RECT = new Rectangle[]
                 {
-                    new Rectangle (TITLE_RECTS[0].Left, TITLE_RECTS[0].Top , IMAGE_RECTS[3].Right - TITLE_RECTS[0].Left , TITLE_RECTS[0].Height + 4),
-                    new Rectangle (TITLE_RECTS[1].Left, TITLE_RECTS[1].Top , IMAGE_RECTS[7].Right - TITLE_RECTS[1].Left , TITLE_RECTS[1].Height + 4),
-                    new Rectangle (TITLE_RECTS[2].Left, TITLE_RECTS[2].Top , IMAGE_RECTS[11].Right - TITLE_RECTS[2].Left , TITLE_RECTS[2].Height + 4),
-                    new Rectangle (TITLE_RECTS[3].Left, TITLE_RECTS[3].Top , IMAGE_RECTS[15].Right - TITLE_RECTS[3].Left , TITLE_RECTS[3].Height + 4),
+                    new Rectangle (TITLE_RECTS[0].Left, TITLE_RECTS[0].Top , IMAGE_RECTS[3].Right - TITLE_RECTS[0].Left , TITLE_RECTS[0].Height + IMAGE_SEP_LINE_WIDTH),
+                    new Rectangle (TITLE_RECTS[1].Left, TITLE_RECTS[1].Top , IMAGE_RECTS[7].Right - TITLE_RECTS[1].Left , TITLE_RECTS[1].Height + IMAGE_SEP_LINE_WIDTH),
+                    new Rectangle (TITLE_RECTS[2].Left, TITLE_RECTS[2].Top , IMAGE_RECTS[11].Right - TITLE_RECTS[2].Left , TITLE_RECTS[2].Height + IMAGE_SEP_LINE_WIDTH),
+                    new Rectangle (TITLE_RECTS[3].Left, TITLE_RECTS[3].Top , IMAGE_RECTS[15].Right - TITLE_RECTS[3].Left , TITLE_RECTS[3].Height + IMAGE_SEP_LINE_WIDTH),
 
                 };
             }

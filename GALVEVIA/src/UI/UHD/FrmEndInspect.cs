@@ -60,19 +60,19 @@ namespace GALVEVIA.UI.UHD
             Action action = () =>
             {
                 // SystemType 1 labels a pass "Good" and every other type labels it "OK".
-                if (GALVEVIA.Processor.Memory.Instance.SystemType == 1)
+                if (GALVEVIA.Processor.Memory.Instance.SystemType == (int)Processor.Define.eSystemType.Vision)
                 {
                     lblMessage.Text = $"The '{pProductID}'\r\nproduct was judged to be\r\n" +
-                    $"'{(pJudge == 9 ? "Timeout" : pJudge == 1 ? "Good" : "NG")}'";
+                    $"'{(pJudge == (int)Processor.Define.eJudgeResult.Timeout ? "Timeout" : pJudge == (int)Processor.Define.eJudgeResult.Good ? "Good" : "NG")}'";
                 }
                 else
                 {
                     lblMessage.Text = $"The '{pProductID}'\r\nproduct was judged to be\r\n" +
-                    $"'{(pJudge == 9 ? "Timeout" : pJudge == 1 ? "OK" : "NG")}'";
+                    $"'{(pJudge == (int)Processor.Define.eJudgeResult.Timeout ? "Timeout" : pJudge == (int)Processor.Define.eJudgeResult.Good ? "OK" : "NG")}'";
                 }
                 // A judge of 9 means timeout and 1 means pass; every other value is shown as NG.
-                lblMessage.BackColor = pJudge == 9 ? Color.FromArgb(54, 54, 54) : pJudge == 1 ? Color.Lime : Color.Red;
-                lblMessage.ForeColor = pJudge == 9 ? Color.FromArgb(217, 217, 217) : Color.Black;
+                lblMessage.BackColor = pJudge == (int)Processor.Define.eJudgeResult.Timeout ? Color.FromArgb(54, 54, 54) : pJudge == (int)Processor.Define.eJudgeResult.Good ? Color.Lime : Color.Red;
+                lblMessage.ForeColor = pJudge == (int)Processor.Define.eJudgeResult.Timeout ? Color.FromArgb(217, 217, 217) : Color.Black;
                 lblMessage.Invalidate();
 
                 this.Visible = true;

@@ -178,9 +178,8 @@ namespace GALVEVIA.UI.UHD
 		protected override void OnShown(EventArgs e)
 		{
 			base.OnShown(e);
-			// Button1 is 0, so any other default focuses the second button, but only when it is
-			// shown.
-			if (btnNo.Visible && mMessageBoxDefaultButton != 0)
+			// Any default other than Button1 focuses the second button, but only when it is shown.
+			if (btnNo.Visible && mMessageBoxDefaultButton != MessageBoxDefaultButton.Button1)
 			{
 				btnNo.Focus();
 			}

@@ -225,7 +225,7 @@ namespace GALVEVIA.Processor.UI.SPC
                 return;
             }
             // 1 = good, 2 = no good; these are the only values Proc accepts.
-            mInspJudge = sender.Equals(LogicManagement.Instance.lblInspEndGood) ? 1 : 2;
+            mInspJudge = sender.Equals(LogicManagement.Instance.lblInspEndGood) ? (int)Define.eJudgeResult.Good : (int)Define.eJudgeResult.NG;
             mIsInspComplete = true;
         }
 
@@ -466,13 +466,13 @@ namespace GALVEVIA.Processor.UI.SPC
                         // Busy-waits on the worker thread until a valid judgment is given. When
                         // SystemType is 2, it also greys the buttons while the host is down and
                         // restores their colours when it comes back.
-                        while (mIsInspComplete.Value == false || (mInspJudge != 1 && mInspJudge != 2))
+                        while (mIsInspComplete.Value == false || (mInspJudge != (int)Define.eJudgeResult.Good && mInspJudge != (int)Define.eJudgeResult.NG))
                         {
                             if (mInstance != this)
                             {
                                 return;
                             }
-                            if (Memory.Instance.SystemType == 2)
+                            if (Memory.Instance.SystemType == (int)Define.eSystemType.Preview)
                             {
                                 if (_isConnected == true && HostManagement.Instance.Connected == false)
                                 {
@@ -494,7 +494,7 @@ namespace GALVEVIA.Processor.UI.SPC
                         ngCode = string.Empty;
                         ngReason = string.Empty;
 
-                        if (mInspJudge == 2)
+                        if (mInspJudge == (int)Define.eJudgeResult.NG)
                         {
                             // The chosen reason is read as "CODE.text". For example, "A01.Scratch"
                             // gives ngCode "A01" and ngReason "Scratch". For DIRT the text comes
@@ -543,7 +543,7 @@ namespace GALVEVIA.Processor.UI.SPC
                     // task.
                     void UpdateCurrentRow()
                     {
-                        grdData["insp_judge", mCurRow].SetText(mInspJudge == 1 ? "OK" : "NG");
+                        grdData["insp_judge", mCurRow].SetText(mInspJudge == (int)Define.eJudgeResult.Good ? "OK" : "NG");
                         grdData["insp_ng_cause", mCurRow].SetText(ngReason);
                         grdData["comp", mCurRow].SetText("Y");
                         grdData.Rows[mCurRow].DefaultCellStyle.ForeColor = grdData.DefaultCellStyle.ForeColor;
@@ -611,11 +611,11 @@ namespace GALVEVIA.Processor.UI.SPC
 
                         // IS_HOLD=0 is sent only for the item that completes the set; every other
                         // item is reported with IS_HOLD=1.
-                        HostManagement.Instance.Request("REND", $"{mJob.Message[msgStart..]} IS_HOLD=0 PRODUCT_JDG={(mInspJudge == 1 ? "G" : "N")} NG_CD={ngCode} INSP_CAUSE=[{ngReason}]", null, 0);
+                        HostManagement.Instance.Request("REND", $"{mJob.Message[msgStart..]} IS_HOLD=0 PRODUCT_JDG={(mInspJudge == (int)Define.eJudgeResult.Good ? "G" : "N")} NG_CD={ngCode} INSP_CAUSE=[{ngReason}]", null, 0);
                         break;
                     }
 
-                    HostManagement.Instance.Request("REND", $"{mJob.Message[msgStart..]} IS_HOLD=1 PRODUCT_JDG={(mInspJudge == 1 ? "G" : "N")} NG_CD={ngCode} INSP_CAUSE=[{ngReason}]", null, 0);
+                    HostManagement.Instance.Request("REND", $"{mJob.Message[msgStart..]} IS_HOLD=1 PRODUCT_JDG={(mInspJudge == (int)Define.eJudgeResult.Good ? "G" : "N")} NG_CD={ngCode} INSP_CAUSE=[{ngReason}]", null, 0);
                     // Back to idle until the selection handler loads the next item and sets false.
                     mIsInspComplete = null;
 
