@@ -94,11 +94,11 @@ namespace GALVEVIA.UI
                 // 800x600.
                 if (img.Width > img.Height)
                 {
-                    ratio = (float)LogicManagement.Instance.IMAGE_RECTS[0].Width / (float)img.Width;
+                    ratio = (float)LogicManagement.Instance.IMAGE_RECTS[0].Width / img.Width;
                 }
                 else
                 {
-                    ratio = (float)LogicManagement.Instance.IMAGE_RECTS[0].Height / (float)img.Height;
+                    ratio = (float)LogicManagement.Instance.IMAGE_RECTS[0].Height / img.Height;
                 }
                 width = (int)Math.Floor(img.Width * ratio);
                 height = (int)Math.Floor(img.Height * ratio);
@@ -692,7 +692,7 @@ namespace GALVEVIA.UI
             {
                 // The smaller ratio makes the whole image fit. With the numbers above, zoom is
                 // about 0.827 and the image is drawn at 661x496.
-                mZoom = Math.Min((float)DispRect.Width / mDispSourceSize.Width, (float)DispRect.Height / mDispSourceSize.Height);
+                mZoom = Math.Min(DispRect.Width / mDispSourceSize.Width, DispRect.Height / mDispSourceSize.Height);
                 mZoomIndex = 0;
                 // Puts the anchor at the middle of the view so UpdateZoom scales around the center
                 // rather than the mouse. It is cleared afterwards so wheel zooms anchor to the
@@ -870,7 +870,7 @@ namespace GALVEVIA.UI
                 // Fraction of the image width and height lying left of and above the anchor, so
                 // that point can be held still while the image resizes.
                 mImageContrastMSPoint.Width = (tempX / mImageDrawBound.Width);
-                mImageContrastMSPoint.Height = Convert.ToSingle(tempY / mImageDrawBound.Height);
+                mImageContrastMSPoint.Height = (tempY / mImageDrawBound.Height);
 
                 mImageDrawBound.Size = new Size(Convert.ToInt32(mDispSourceSize.Width * mZoom), Convert.ToInt32(mDispSourceSize.Height * mZoom));
 

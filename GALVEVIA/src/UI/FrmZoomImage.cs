@@ -71,8 +71,8 @@ namespace GALVEVIA.UI
                 float y = p.Y - mImageDrawBound.Y;
 
                 // Client offset divided by the zoom gives image pixels.
-                x = (float)Math.Round((float)(x / mZoom), 0, MidpointRounding.AwayFromZero);
-                y = (float)Math.Round((float)(y / mZoom), 0, MidpointRounding.AwayFromZero);
+                x = (float)Math.Round(x / mZoom, 0, MidpointRounding.AwayFromZero);
+                y = (float)Math.Round(y / mZoom, 0, MidpointRounding.AwayFromZero);
 
                 // Image pixels are converted to millimetres at 96 per inch, so 96 pixels give 25.4
                 // mm.
@@ -223,11 +223,11 @@ namespace GALVEVIA.UI
                         // with a width of 500 gives zoom 0.25 and 500×250, rounded down.
                         if (drawImage.Width > drawImage.Height)
                         {
-                            zoom = (float)LogicManagement.Instance.IMAGE_RECTS[0].Width / (float)drawImage.Width;
+                            zoom = (float)LogicManagement.Instance.IMAGE_RECTS[0].Width / drawImage.Width;
                         }
                         else
                         {
-                            zoom = (float)LogicManagement.Instance.IMAGE_RECTS[0].Height / (float)drawImage.Height;
+                            zoom = (float)LogicManagement.Instance.IMAGE_RECTS[0].Height / drawImage.Height;
                         }
 
                         width = (int)Math.Floor(drawImage.Width * zoom);
@@ -365,7 +365,7 @@ namespace GALVEVIA.UI
                 this.Cursor = mZoomInCursor;
             }
 
-            if ((int)e.Button == (int)MouseButtons.Left)
+            if (e.Button == MouseButtons.Left)
             {
                 if (this.Cursor == Cursors.NoMove2D)
                 {
@@ -666,7 +666,7 @@ namespace GALVEVIA.UI
 
             if (((DEFINE_ZOOM_VALUES[mZoomIndex] != Math.Min(zoomW, zoomH)) || mImageDrawBound.Size == Size.Empty))
             {
-                mZoom = (float)(Math.Min((DisplayRectangle.Width / mDispSourceSize.Width), (DisplayRectangle.Height / mDispSourceSize.Height)));
+                mZoom = Math.Min((DisplayRectangle.Width / mDispSourceSize.Width), (DisplayRectangle.Height / mDispSourceSize.Height));
 
                 mZoomIndex = 0;
 
@@ -719,7 +719,7 @@ namespace GALVEVIA.UI
                 mImageDrawBound.X = Math.Max(0, DisplayRectangle.Width / 2 - mImageDrawBound.Width / 2);
                 if (hScroll.Visible)
                 {
-                    hScroll.Value = (int)mImageDrawBound.X;
+                    hScroll.Value = mImageDrawBound.X;
                 }
             }
         }
@@ -737,7 +737,7 @@ namespace GALVEVIA.UI
                 mImageDrawBound.Y = Math.Max(0, DisplayRectangle.Height / 2 - mImageDrawBound.Height / 2);
                 if (vScroll.Visible)
                 {
-                    vScroll.Value = (int)Math.Abs(mImageDrawBound.Y);
+                    vScroll.Value = Math.Abs(mImageDrawBound.Y);
                 }
             }
         }
@@ -801,8 +801,8 @@ namespace GALVEVIA.UI
                 // same image point under the anchor. Example: width 1000 at X 0 with the mouse at
                 // 250 gives 0.25; growing to 1500 adds 500, X becomes -125, and image point 375 of
                 // 1500 sits at 250 again.
-                mImageContrastMSPoint.Width = (float)x / (float)mImageDrawBound.Width;
-                mImageContrastMSPoint.Height = (float)y / (float)mImageDrawBound.Height;
+                mImageContrastMSPoint.Width = x / mImageDrawBound.Width;
+                mImageContrastMSPoint.Height = y / mImageDrawBound.Height;
 
                 mImageDrawBound.Size = new Size(Convert.ToInt32(this.mDispSourceSize.Width * mZoom), Convert.ToInt32(this.mDispSourceSize.Height * mZoom));
 
@@ -816,13 +816,13 @@ namespace GALVEVIA.UI
                     {
                         // The shift is clamped so the left edge never moves past Maximum -
                         // LargeChange, the largest bar value the rest of this form drives to.
-                        if ((hScroll.Maximum - hScroll.LargeChange) < Math.Abs(mImageDrawBound.X - (int)Math.Round((float)(deltaW * mImageContrastMSPoint.Width), 0, MidpointRounding.AwayFromZero)))
+                        if ((hScroll.Maximum - hScroll.LargeChange) < Math.Abs(mImageDrawBound.X - (int)Math.Round(deltaW * mImageContrastMSPoint.Width, 0, MidpointRounding.AwayFromZero)))
                         {
                             mImageDrawBound.X = -(hScroll.Maximum - hScroll.LargeChange);
                         }
                         else
                         {
-                            mImageDrawBound.X -= (int)Math.Round((float)(deltaW * mImageContrastMSPoint.Width), 0, MidpointRounding.AwayFromZero);
+                            mImageDrawBound.X -= (int)Math.Round(deltaW * mImageContrastMSPoint.Width, 0, MidpointRounding.AwayFromZero);
                         }
 
                         // In Fit mode Minimum is 0, so this keeps the left edge from moving right
@@ -835,7 +835,7 @@ namespace GALVEVIA.UI
 
                         if (AreaMode == eAraeMode.Fit)
                         {
-                            hScroll.Value = (int)Math.Abs(mImageDrawBound.X);
+                            hScroll.Value = Math.Abs(mImageDrawBound.X);
                         }
                         else
                         {
@@ -849,13 +849,13 @@ namespace GALVEVIA.UI
 
                     if (AreaMode == eAraeMode.Free || (AreaMode == eAraeMode.Fit && pnlVScroll.Visible))
                     {
-                        if (vScroll.Maximum - vScroll.LargeChange < Math.Abs(mImageDrawBound.Y - (int)Math.Round((float)(deltaH * mImageContrastMSPoint.Height), 0, MidpointRounding.AwayFromZero)))
+                        if (vScroll.Maximum - vScroll.LargeChange < Math.Abs(mImageDrawBound.Y - (int)Math.Round(deltaH * mImageContrastMSPoint.Height, 0, MidpointRounding.AwayFromZero)))
                         {
                             mImageDrawBound.Y = -(vScroll.Maximum - vScroll.LargeChange);
                         }
                         else
                         {
-                            mImageDrawBound.Y -= (int)Math.Round((float)(deltaH * mImageContrastMSPoint.Height), 0, MidpointRounding.AwayFromZero);
+                            mImageDrawBound.Y -= (int)Math.Round(deltaH * mImageContrastMSPoint.Height, 0, MidpointRounding.AwayFromZero);
                         }
 
                         if (AreaMode == eAraeMode.Fit && mImageDrawBound.Y > vScroll.Minimum)
@@ -865,7 +865,7 @@ namespace GALVEVIA.UI
 
                         if (AreaMode == eAraeMode.Fit)
                         {
-                            vScroll.Value = (int)Math.Abs(mImageDrawBound.Y);
+                            vScroll.Value = Math.Abs(mImageDrawBound.Y);
                         }
                         else
                         {

@@ -59,7 +59,7 @@ namespace GALVEVIA.Processor.UI
                 e.Cancel = false;
                 // The shared database connection is closed only when none of the named forms is
                 // still hosted in the main form, because those forms may still be using it.
-                if (((Form)LogicManagement.Instance.MainForm).Controls.OfType<Form>().Where(_frm => ((Form)_frm).Name == "FrmInspectionHist" || ((Form)_frm).Name == "FrmSetReviewInfo" || ((Form)_frm).Name == "FrmUserRegistration" || ((Form)_frm).Name == "FrmTransHist").Count() <= 0)
+                if (LogicManagement.Instance.MainForm.Controls.OfType<Form>().Where(_frm => _frm.Name == "FrmInspectionHist" || _frm.Name == "FrmSetReviewInfo" || _frm.Name == "FrmUserRegistration" || _frm.Name == "FrmTransHist").Count() <= 0)
                 {
                     DBManagement.Instance.Close();
                 }
@@ -139,7 +139,7 @@ namespace GALVEVIA.Processor.UI
             {
                 if (mCurRow[0] != grdEqp.SelectedRows[0].Index)
                 {
-                    ((Form)Manager.Instance.MainForm).Cursor = Cursors.WaitCursor;
+                    Manager.Instance.MainForm.Cursor = Cursors.WaitCursor;
                     mForm.Cursor = Cursors.WaitCursor;
                     //
                     mCurRow[0] = grdEqp.SelectedRows[0].Index;
@@ -153,7 +153,7 @@ namespace GALVEVIA.Processor.UI
                     // the previously selected equipment.
                     GetDispatching(grdEqp["eqp_id", mCurRow[0]].Value.ToString());
                     //
-                    ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                    Manager.Instance.MainForm.Cursor = Cursors.Default;
                     mForm.Cursor = Cursors.Default;
                 }
             }
@@ -507,7 +507,7 @@ namespace GALVEVIA.Processor.UI
                         }
                     }
                 }
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.WaitCursor;
+                Manager.Instance.MainForm.Cursor = Cursors.WaitCursor;
                 mForm.Cursor = Cursors.WaitCursor;
                 //
                 string message = $"ACT_USER={LoginAdmin.USER_ID} EQP_ID={pEqpID} RM_RPC={RemoveRPC} AD_RPC={pAddRPC}";
@@ -539,7 +539,7 @@ namespace GALVEVIA.Processor.UI
                 if (rcvMsg.Length <= 0 || rcvMsg.StartsWith("DSIF "))
                 {
                     mForm.Cursor = Cursors.Default;
-                    ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                    Manager.Instance.MainForm.Cursor = Cursors.Default;
                     ExternalMethods.ShowMessageBox(mForm, "The host is unresponsive.", "Timeout", 0, MessageBoxIcon.Error);
                     grdDispatching.Focus();
                     return;
@@ -549,7 +549,7 @@ namespace GALVEVIA.Processor.UI
                 if (ExternalMethods.Parsing(rcvMsg, "RTN_CD") != "0")
                 {
                     mForm.Cursor = Cursors.Default;
-                    ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                    Manager.Instance.MainForm.Cursor = Cursors.Default;
                     ExternalMethods.ShowMessageBox(mForm, ExternalMethods.Parsing(rcvMsg, "ERR_DESC"), "Error", 0, MessageBoxIcon.Error);
                     grdDispatching.Focus();
                     return;
@@ -575,7 +575,7 @@ namespace GALVEVIA.Processor.UI
                 ExternalMethods.SetBackColor(btnApply, Color.FromArgb(89, 89, 89));
                 //
                 mForm.Cursor = Cursors.Default;
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                Manager.Instance.MainForm.Cursor = Cursors.Default;
                 ExternalMethods.ShowMessageBox(mForm, "The dispatch rule settings are complete.", "Confirm", 0, MessageBoxIcon.Information);
                 grdDispatching.Focus();
                 //
@@ -583,14 +583,14 @@ namespace GALVEVIA.Processor.UI
             catch (System.Data.SqlClient.SqlException ex)
             {
                 mForm.Cursor = Cursors.Default;
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                Manager.Instance.MainForm.Cursor = Cursors.Default;
                 ExternalMethods.ShowMessageBox(mForm, ex.Message, "DB Error", 0, MessageBoxIcon.Error);
                 grdDispatching.Focus();
             }
             catch (Exception ex)
             {
                 mForm.Cursor = Cursors.Default;
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                Manager.Instance.MainForm.Cursor = Cursors.Default;
                 ExternalMethods.ShowMessageBox(mForm, ex.Message, "Error", 0, MessageBoxIcon.Error);
                 grdDispatching.Focus();
             }
@@ -624,7 +624,7 @@ namespace GALVEVIA.Processor.UI
                         }
                     }
                 }
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.WaitCursor;
+                Manager.Instance.MainForm.Cursor = Cursors.WaitCursor;
                 mForm.Cursor = Cursors.WaitCursor;
                 //
                 string message = $"TYPE={(int)pAction} ACT_USER={LoginAdmin.USER_ID} EQP_ID={pEqpID} FTP_PATH=[{pImagePath}] MEMO=[{pMemo}]";
@@ -652,7 +652,7 @@ namespace GALVEVIA.Processor.UI
                 if (rcvMsg.Length <= 0 || rcvMsg.StartsWith("EPIF "))
                 {
                     mForm.Cursor = Cursors.Default;
-                    ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                    Manager.Instance.MainForm.Cursor = Cursors.Default;
                     ExternalMethods.ShowMessageBox(mForm, "The host is unresponsive.", "Timeout", 0, MessageBoxIcon.Error);
                     grdEqp.Focus();
                     return;
@@ -660,7 +660,7 @@ namespace GALVEVIA.Processor.UI
                 if (ExternalMethods.Parsing(rcvMsg, "RTN_CD") != "0")
                 {
                     mForm.Cursor = Cursors.Default;
-                    ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                    Manager.Instance.MainForm.Cursor = Cursors.Default;
                     ExternalMethods.ShowMessageBox(mForm, ExternalMethods.Parsing(rcvMsg, "ERR_DESC"), "Error", 0, MessageBoxIcon.Error);
                     grdEqp.Focus();
                     return;
@@ -712,7 +712,7 @@ namespace GALVEVIA.Processor.UI
                 }
                 //
                 mForm.Cursor = Cursors.Default;
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                Manager.Instance.MainForm.Cursor = Cursors.Default;
                 if (pAction == eAction.Add)
                 {
                     ExternalMethods.ShowMessageBox(mForm, "Equipment registration has been completed.", "Confirm", 0, MessageBoxIcon.Information);
@@ -730,14 +730,14 @@ namespace GALVEVIA.Processor.UI
             catch (System.Data.SqlClient.SqlException ex)
             {
                 mForm.Cursor = Cursors.Default;
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                Manager.Instance.MainForm.Cursor = Cursors.Default;
                 ExternalMethods.ShowMessageBox(mForm, ex.Message, "DB Error", 0, MessageBoxIcon.Error);
                 grdEqp.Focus();
             }
             catch (Exception ex)
             {
                 mForm.Cursor = Cursors.Default;
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                Manager.Instance.MainForm.Cursor = Cursors.Default;
                 ExternalMethods.ShowMessageBox(mForm, ex.Message, "Error", 0, MessageBoxIcon.Error);
                 grdEqp.Focus();
             }
@@ -772,7 +772,7 @@ namespace GALVEVIA.Processor.UI
                         }
                     }
                 }
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.WaitCursor;
+                Manager.Instance.MainForm.Cursor = Cursors.WaitCursor;
                 mForm.Cursor = Cursors.WaitCursor;
                 //
                 message = $"TYPE={(int)pAction} ACT_USER={LoginAdmin.USER_ID} REVIEW_PC_IP={pRPCIP} REVIEW_PC_ID={pRPCID} MEMO=[{pMemo}]";
@@ -800,7 +800,7 @@ namespace GALVEVIA.Processor.UI
                 if (rcvMsg.Length <= 0 || rcvMsg.StartsWith("RPIF "))
                 {
                     mForm.Cursor = Cursors.Default;
-                    ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                    Manager.Instance.MainForm.Cursor = Cursors.Default;
                     ExternalMethods.ShowMessageBox(mForm, "The host is unresponsive.", "Timeout", 0, MessageBoxIcon.Error);
                     grdRPC.Focus();
                     return;
@@ -808,7 +808,7 @@ namespace GALVEVIA.Processor.UI
                 if (ExternalMethods.Parsing(rcvMsg, "RTN_CD") != "0")
                 {
                     mForm.Cursor = Cursors.Default;
-                    ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                    Manager.Instance.MainForm.Cursor = Cursors.Default;
                     ExternalMethods.ShowMessageBox(mForm, ExternalMethods.Parsing(rcvMsg, "ERR_DESC"), "Error", 0, MessageBoxIcon.Error);
                     grdRPC.Focus();
                     return;
@@ -872,7 +872,7 @@ namespace GALVEVIA.Processor.UI
                 }
                 //
                 mForm.Cursor = Cursors.Default;
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                Manager.Instance.MainForm.Cursor = Cursors.Default;
                 if (pAction == eAction.Add)
                 {
                     ExternalMethods.ShowMessageBox(mForm, "Review PC registration has been completed.", "Confirm", 0, MessageBoxIcon.Information);
@@ -890,14 +890,14 @@ namespace GALVEVIA.Processor.UI
             catch (System.Data.SqlClient.SqlException ex)
             {
                 mForm.Cursor = Cursors.Default;
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                Manager.Instance.MainForm.Cursor = Cursors.Default;
                 ExternalMethods.ShowMessageBox(mForm, ex.Message, "DB Error", 0, MessageBoxIcon.Error);
                 grdRPC.Focus();
             }
             catch (Exception ex)
             {
                 mForm.Cursor = Cursors.Default;
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                Manager.Instance.MainForm.Cursor = Cursors.Default;
                 ExternalMethods.ShowMessageBox(mForm, ex.Message, "Error", 0, MessageBoxIcon.Error);
                 grdRPC.Focus();
             }
@@ -907,7 +907,7 @@ namespace GALVEVIA.Processor.UI
         {
             try
             {
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.WaitCursor;
+                Manager.Instance.MainForm.Cursor = Cursors.WaitCursor;
                 mForm.Cursor = Cursors.WaitCursor;
 
                 txtEqpID.Text = string.Empty;
@@ -971,18 +971,18 @@ namespace GALVEVIA.Processor.UI
                         grdEqp[0, 0].Selected = true;
                     }
                 }
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                Manager.Instance.MainForm.Cursor = Cursors.Default;
                 mForm.Cursor = Cursors.Default;
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                Manager.Instance.MainForm.Cursor = Cursors.Default;
                 mForm.Cursor = Cursors.Default;
                 ExternalMethods.ShowMessageBox(mForm, ex.Message, "Error", 0, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                Manager.Instance.MainForm.Cursor = Cursors.Default;
                 mForm.Cursor = Cursors.Default;
                 ExternalMethods.ShowMessageBox(mForm, ex.Message, "Error", 0, MessageBoxIcon.Error);
             }
@@ -992,7 +992,7 @@ namespace GALVEVIA.Processor.UI
         {
             try
             {
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.WaitCursor;
+                Manager.Instance.MainForm.Cursor = Cursors.WaitCursor;
                 mForm.Cursor = Cursors.WaitCursor;
 
                 txtRPCID.Text = string.Empty;
@@ -1044,18 +1044,18 @@ namespace GALVEVIA.Processor.UI
                 {
                     grdRPC[0, 0].Selected = true;
                 }
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                Manager.Instance.MainForm.Cursor = Cursors.Default;
                 mForm.Cursor = Cursors.Default;
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                Manager.Instance.MainForm.Cursor = Cursors.Default;
                 mForm.Cursor = Cursors.Default;
                 ExternalMethods.ShowMessageBox(mForm, ex.Message, "Error", 0, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                Manager.Instance.MainForm.Cursor = Cursors.Default;
                 mForm.Cursor = Cursors.Default;
                 ExternalMethods.ShowMessageBox(mForm, ex.Message, "Error", 0, MessageBoxIcon.Error);
             }
@@ -1124,7 +1124,7 @@ namespace GALVEVIA.Processor.UI
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                Manager.Instance.MainForm.Cursor = Cursors.Default;
                 mForm.Cursor = Cursors.Default;
                 //
                 ExternalMethods.ShowMessageBox(mForm, ex.Message, "Error", 0, MessageBoxIcon.Error);
@@ -1132,7 +1132,7 @@ namespace GALVEVIA.Processor.UI
             }
             catch (Exception ex)
             {
-                ((Form)Manager.Instance.MainForm).Cursor = Cursors.Default;
+                Manager.Instance.MainForm.Cursor = Cursors.Default;
                 mForm.Cursor = Cursors.Default;
                 //
                 ExternalMethods.ShowMessageBox(mForm, ex.Message, "Error", 0, MessageBoxIcon.Error);

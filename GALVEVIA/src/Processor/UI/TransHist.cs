@@ -25,7 +25,7 @@ namespace GALVEVIA.Processor.UI
 
             mForm.FormClosing += (object sender, FormClosingEventArgs e) => 
             {
-                if (((Control)LogicManagement.Instance.MainForm).Controls.OfType<Form>().Where(_frm => _frm.Name == "FrmInspectionHist" || _frm.Name == "FrmSetReviewInfo" || _frm.Name == "FrmUserRegistration" || _frm.Name == "FrmSetDispatch").Count() <= 0)
+                if (LogicManagement.Instance.MainForm.Controls.OfType<Form>().Where(_frm => _frm.Name == "FrmInspectionHist" || _frm.Name == "FrmSetReviewInfo" || _frm.Name == "FrmUserRegistration" || _frm.Name == "FrmSetDispatch").Count() <= 0)
                 {
                     DBManagement.Instance.Close();
                 }

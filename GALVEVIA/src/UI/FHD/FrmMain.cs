@@ -111,7 +111,7 @@ namespace GALVEVIA.UI.FHD
                 IMAGE_AREA_RECT.Width = IMAGE_RECTS.Select(_r=> _r.Right).Max() - IMAGE_AREA_RECT.Left;
                 IMAGE_AREA_RECT.Height = IMAGE_RECTS.Select(_r => _r.Bottom).Max() - IMAGE_AREA_RECT.Top;
                 // CAT_TITLE_RECT
-                Rectangle rectFooter = new Rectangle(IMAGE_AREA_RECT.Left, 0, IMAGE_TITLE_WIDTH, (int)Math.Round((double)IMAGE_RECTS[0].Height * 0.1, 0, MidpointRounding.AwayFromZero));
+                Rectangle rectFooter = new Rectangle(IMAGE_AREA_RECT.Left, 0, IMAGE_TITLE_WIDTH, (int)Math.Round(IMAGE_RECTS[0].Height * 0.1, 0, MidpointRounding.AwayFromZero));
 
                
                 // Title rows start at the image row tops (94, 337, 580, 823), 4 px left of the
@@ -121,7 +121,7 @@ namespace GALVEVIA.UI.FHD
                     new Rectangle(IMAGE_AREA_RECT.Left - IMAGE_SEP_LINE_WIDTH, IMAGE_RECTS[0].Top, 74, IMAGE_RECTS[0].Height - rectFooter.Height),
                     new Rectangle(IMAGE_AREA_RECT.Left - IMAGE_SEP_LINE_WIDTH, IMAGE_RECTS[4].Top, 74, IMAGE_RECTS[4].Height - rectFooter.Height),
                     new Rectangle(IMAGE_AREA_RECT.Left - IMAGE_SEP_LINE_WIDTH, IMAGE_RECTS[8].Top , 74, IMAGE_RECTS[8].Height - rectFooter.Height),
-                    new Rectangle(IMAGE_AREA_RECT.Left - IMAGE_SEP_LINE_WIDTH, IMAGE_RECTS[12].Top, 74, IMAGE_RECTS[12].Height - rectFooter.Height - (int)Math.Round((double)rectFooter.Height * 0.2, 0, MidpointRounding.AwayFromZero))
+                    new Rectangle(IMAGE_AREA_RECT.Left - IMAGE_SEP_LINE_WIDTH, IMAGE_RECTS[12].Top, 74, IMAGE_RECTS[12].Height - rectFooter.Height - (int)Math.Round(rectFooter.Height * 0.2, 0, MidpointRounding.AwayFromZero))
                 };
 
                 //SHORTKEY_RECT

@@ -43,7 +43,7 @@ namespace GALVEVIA.Processor.UI.SPC
             // the later handlers assume all of them were found.
             foreach (var item in GetType().GetProperties())
             {
-                var findControls = (pForm as Control)?.Controls.Find(item.Name, true);
+                var findControls = pForm?.Controls.Find(item.Name, true);
                 if (findControls != null && findControls.Length > 0)
                     item.SetValue(this, findControls.First());
             }
