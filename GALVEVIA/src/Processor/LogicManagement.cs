@@ -458,9 +458,8 @@ namespace GALVEVIA.Processor
 
         private void InitGrids()
         {
-            int[] tInfoWidths = FormValue<int[]>("GRID_INFO_COL_WIDTH");
             StyleGrid(grdInfo, FormValue<Font>("GRID_INFO_FONT"), FormValue<Font>("GRID_INFO_FONT"), FormValue<int>("GRID_INFO_ROW_HEIGHT"), 0,
-                new[] { ("name", "Name"), ("value", "Value") }, tInfoWidths);
+                new[] { ("name", "Name"), ("value", "Value") }, FormValue<int[]>("GRID_INFO_COL_WIDTH"));
             grdInfo.ColumnHeadersVisible = false;
             foreach (InfoPosition tPosition in Enum.GetValues(typeof(InfoPosition)))
             {

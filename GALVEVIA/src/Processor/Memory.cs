@@ -144,8 +144,7 @@ namespace GALVEVIA.Processor
         /// </summary>
         private static string Value(XmlNode pNode, string pName, string pDefault)
         {
-            string tValue = pNode?.SelectSingleNode(pName)?.InnerText ?? pNode?.Attributes?[pName]?.Value;
-            return tValue ?? pDefault;
+            return pNode?.SelectSingleNode(pName)?.InnerText ?? pNode?.Attributes?[pName]?.Value ?? pDefault;
         }
     }
 }

@@ -303,11 +303,6 @@ namespace GALVEVIA.UI
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
-
-            if (!this.DesignMode)
-            {
-                bool flag = this.Cursor == mZoomInCursor;
-            }
         }
         protected override void OnMouseDown(MouseEventArgs e)
         {

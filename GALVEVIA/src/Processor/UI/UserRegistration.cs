@@ -281,7 +281,7 @@ namespace GALVEVIA.Processor.UI
                 using (FrmUserManagement frmUserManagement = new FrmUserManagement(UserManagement.eTxnType.Create, string.Empty))
                 {
                     frmUserManagement.Owner = mForm;
-                    var dialogResult = frmUserManagement.ShowDialog();
+                    frmUserManagement.ShowDialog();
                 }
             }
         }

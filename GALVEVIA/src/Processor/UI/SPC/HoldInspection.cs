@@ -116,9 +116,7 @@ namespace GALVEVIA.Processor.UI.SPC
                 // it reports the result.
                 string _j = $"J_FILE_NAME={row.Cells["j_file_name"].GetText()} INSP_EQP_ID={row.Cells["insp_eqp_id"].GetText()} IMG_CREATE_TIME={row.Cells["img_create_time"].GetText()} ";
                 string _p = $"LOT_ID={row.Cells["lot_id"].GetText()} CELL_ID={row.Cells["cell_id"].GetText()} UUID={row.Cells["uuid"].GetText()} IMG_FILE={row.Cells["img_file"].GetText()}";
-                string _message = _j + _p;
-
-                mJob.Message = _message;
+                mJob.Message = _j + _p;
 
                 // The NG reason list is refreshed only when the equipment differs from the
                 // previous row's.
@@ -502,8 +500,7 @@ namespace GALVEVIA.Processor.UI.SPC
                             ngCode = LogicManagement.Instance.txtNGReason.GetText().Split('.')[0];
                             if (ngCode.Length > 0 && ngCode != "DIRT")
                             {
-                                string _s = LogicManagement.Instance.txtNGReason.GetText(); int _i = ngCode.Length + 1;
-                                ngReason = _s[_i..];
+                                ngReason = LogicManagement.Instance.txtNGReason.GetText()[(ngCode.Length + 1)..];
                             }
                             else if (ngCode.Length > 0)
                             {
