@@ -468,16 +468,16 @@ namespace GALVEVIA.MyData
 
             // The form must declare the designer's private instance field "components"; otherwise
             // GetField yields null and this line throws.
-            var _mapping = pForm.GetType().GetField("components", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(pForm);
+            var _components = pForm.GetType().GetField("components", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(pForm);
             // A form whose components was never created gives null here, and then no ToolTip is
             // used.
-            var _companies = ((IContainer)_mapping)?.Components.OfType<System.Windows.Forms.ToolTip>();
+            var _toolTips = ((IContainer)_components)?.Components.OfType<System.Windows.Forms.ToolTip>();
             System.Windows.Forms.ToolTip _toolTip = null;
-            if (_companies != null && _companies.Any())
+            if (_toolTips != null && _toolTips.Any())
             {
                 // Only the first ToolTip component is used; other ToolTip components on the form
                 // are never given table text.
-                _toolTip = _companies.First();
+                _toolTip = _toolTips.First();
             }
 
 

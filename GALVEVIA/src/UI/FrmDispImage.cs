@@ -832,8 +832,8 @@ namespace GALVEVIA.UI
             {
                 // Growth in pixels of each side between the current drawn size and the size at the
                 // new zoom. It is negative when zooming out.
-                float ratioWidth = Convert.ToInt32(mDispSourceSize.Width * mZoom) - mImageDrawBound.Width;
-                float ratioHeight = Convert.ToInt32(mDispSourceSize.Height * mZoom) - mImageDrawBound.Height;
+                float deltaW = Convert.ToInt32(mDispSourceSize.Width * mZoom) - mImageDrawBound.Width;
+                float deltaH = Convert.ToInt32(mDispSourceSize.Height * mZoom) - mImageDrawBound.Height;
 
                 Point clintMousePoint = Point.Empty;
                 // mCenterPoint is set only while SizeFit runs. At all other times zoom anchors at
@@ -884,7 +884,7 @@ namespace GALVEVIA.UI
                     {
                         // The offset may not pass Maximum - LargeChange, the far end of the scroll
                         // range, so the image cannot run past its last column.
-                        if (hScroll.GetMaximum() - hScroll.GetLargeChange() < Math.Abs(mImageDrawBound.X - (int)Math.Round(ratioWidth * mImageContrastMSPoint.Width, 0, MidpointRounding.AwayFromZero)))
+                        if (hScroll.GetMaximum() - hScroll.GetLargeChange() < Math.Abs(mImageDrawBound.X - (int)Math.Round(deltaW * mImageContrastMSPoint.Width, 0, MidpointRounding.AwayFromZero)))
                         {
                             mImageDrawBound.X = -(hScroll.GetMaximum() - hScroll.GetLargeChange());
                         }
@@ -894,7 +894,7 @@ namespace GALVEVIA.UI
                             // same image pixel. Example: an image 800 wide at X 0 with the mouse
                             // at 200 gives 0.25. Growing to 1200 adds 400, so X becomes -100, and
                             // image pixel 300 of 1200 still sits at 200.
-                            mImageDrawBound.X -= (int)Math.Round(ratioWidth * mImageContrastMSPoint.Width, 0, MidpointRounding.AwayFromZero);
+                            mImageDrawBound.X -= (int)Math.Round(deltaW * mImageContrastMSPoint.Width, 0, MidpointRounding.AwayFromZero);
                         }
 
                         if (AreaMode == eAraeMode.Fit)
@@ -925,13 +925,13 @@ namespace GALVEVIA.UI
 
                     if (AreaMode == eAraeMode.Free || (AreaMode == eAraeMode.Fit && pnlVScroll.IsVisible()))
                     {
-                        if (vScroll.GetMaximum() - vScroll.GetLargeChange() < Math.Abs(mImageDrawBound.Y - (int)Math.Round(ratioHeight * mImageContrastMSPoint.Height, 0, MidpointRounding.AwayFromZero)))
+                        if (vScroll.GetMaximum() - vScroll.GetLargeChange() < Math.Abs(mImageDrawBound.Y - (int)Math.Round(deltaH * mImageContrastMSPoint.Height, 0, MidpointRounding.AwayFromZero)))
                         {
                             mImageDrawBound.Y = -(vScroll.GetMaximum() - vScroll.GetLargeChange());
                         }
                         else
                         {
-                            mImageDrawBound.Y -= (int)Math.Round(ratioHeight * mImageContrastMSPoint.Height, 0, MidpointRounding.AwayFromZero);
+                            mImageDrawBound.Y -= (int)Math.Round(deltaH * mImageContrastMSPoint.Height, 0, MidpointRounding.AwayFromZero);
                         }
 
                         if (AreaMode == eAraeMode.Fit)

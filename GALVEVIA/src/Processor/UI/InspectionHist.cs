@@ -40,12 +40,12 @@ namespace GALVEVIA.Processor.UI
                     DBManagement.Instance.Close();
                 }
             };
-            foreach (PropertyInfo edloop in GetType().GetProperties())
+            foreach (PropertyInfo item in GetType().GetProperties())
             {
-                Control[] ctrls = pForm?.Controls.Find(edloop.Name, true);
+                Control[] ctrls = pForm?.Controls.Find(item.Name, true);
                 if (ctrls != null && ctrls.Length > 0)
                 {
-                    edloop.SetValue(this, ctrls.First());
+                    item.SetValue(this, ctrls.First());
                     ExternalMethods.DoubleBuffered(ctrls.First(), true);
                 }
             }

@@ -225,9 +225,9 @@ namespace GALVEVIA.Processor.UI
                 {
                     // Hovering moves the selection, and SelectedIndexChanged then copies the
                     // hovered group into txtGroup.
-                    var item = lstGrpList.IndexFromPoint(e.Location);
-                    if (item >= 0)
-                        lstGrpList.SelectedIndex = item;
+                    var index = lstGrpList.IndexFromPoint(e.Location);
+                    if (index >= 0)
+                        lstGrpList.SelectedIndex = index;
                 }
                 catch (Exception) { }
             };

@@ -13,7 +13,7 @@ namespace GALVEVIA.UI.UHD
             InitializeComponent();
             using (Graphics g = CreateGraphics())
             {
-                float dx = g.DpiX;
+                float dpiX = g.DpiX;
                 foreach (Control ctrl in Controls)
                 {
                     // Controls of this type keep their designer font and are left out of the
@@ -23,7 +23,7 @@ namespace GALVEVIA.UI.UHD
                     // are multiplied by 96/DPI to keep text at its 96-DPI pixel size and fit the
                     // fixed pixel layout. At 144 DPI a 24 pt font becomes 24 * 96 / 144 = 16 pt,
                     // about 32 px either way.
-                    ctrl.Font = new Font(ctrl.Font.Name, ctrl.Font.Size * 96 / dx, ctrl.Font.Style);
+                    ctrl.Font = new Font(ctrl.Font.Name, ctrl.Font.Size * 96 / dpiX, ctrl.Font.Style);
                     // Only one level of children is scaled, which covers the text boxes and labels
                     // inside the group boxes. Deeper controls keep their designer size, and the
                     // WPF text boxes' own children are not walked. A child without a font of its
@@ -33,13 +33,13 @@ namespace GALVEVIA.UI.UHD
                         foreach (Control xctrl in ctrl.Controls)
                         {
                             if (ReferenceEquals(xctrl.Font, ctrl.Font)) continue;
-                            xctrl.Font = new Font(xctrl.Font.Name, xctrl.Font.Size * 96 / dx, xctrl.Font.Style);
+                            xctrl.Font = new Font(xctrl.Font.Name, xctrl.Font.Size * 96 / dpiX, xctrl.Font.Style);
                         }
                     }
                 }
                 // The form font is scaled only after the loop. Controls without their own font,
                 // such as the grids, inherit it, so scaling it first would scale them twice.
-                Font = new Font(Font.Name, Font.Size * 96 / dx, Font.Style);
+                Font = new Font(Font.Name, Font.Size * 96 / dpiX, Font.Style);
 
                 // The controller is created last, so every control it can reach from the form
                 // already exists and has its scaled font.
@@ -60,7 +60,7 @@ namespace GALVEVIA.UI.UHD
         {
             using (Graphics g = CreateGraphics())
             {
-                float dx = g.DpiX;
+                float dpiX = g.DpiX;
                 #region EQP Grid
                 ExternalMethods.DoubleBuffered(grdEqp, true);
                 grdEqp.ShowCellToolTips = false;
@@ -81,7 +81,7 @@ namespace GALVEVIA.UI.UHD
 
                 // The header and cell fonts here get the same 96/DPI factor as the constructor's
                 // scaling, because they replace the font the grid inherited.
-                grdEqp.ColumnHeadersDefaultCellStyle.Font = new System.Drawing.Font("맑은 고딕", 24f * 96 / dx, FontStyle.Bold, GraphicsUnit.Point);
+                grdEqp.ColumnHeadersDefaultCellStyle.Font = new System.Drawing.Font("맑은 고딕", 24f * 96 / dpiX, FontStyle.Bold, GraphicsUnit.Point);
                 grdEqp.ColumnHeadersDefaultCellStyle.BackColor = Color.FromArgb(64, 64, 64);
                 grdEqp.ColumnHeadersDefaultCellStyle.ForeColor = ForeColor;
                 grdEqp.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -90,7 +90,7 @@ namespace GALVEVIA.UI.UHD
                 grdEqp.ColumnHeadersHeight = 60;
 
                 // 내용 셀 설정
-                grdEqp.Font = new System.Drawing.Font("맑은 고딕", 24f * 96 / dx, FontStyle.Regular, GraphicsUnit.Point);
+                grdEqp.Font = new System.Drawing.Font("맑은 고딕", 24f * 96 / dpiX, FontStyle.Regular, GraphicsUnit.Point);
                 // The template height applies only to rows created after this line, so it must be
                 // set before any data is bound.
                 grdEqp.RowTemplate.Height = 56;
@@ -145,14 +145,14 @@ namespace GALVEVIA.UI.UHD
                 grdDispatching.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
                 grdDispatching.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
 
-                grdDispatching.ColumnHeadersDefaultCellStyle.Font = new System.Drawing.Font("맑은 고딕", 24f * 96 / dx, FontStyle.Bold, GraphicsUnit.Point);
+                grdDispatching.ColumnHeadersDefaultCellStyle.Font = new System.Drawing.Font("맑은 고딕", 24f * 96 / dpiX, FontStyle.Bold, GraphicsUnit.Point);
                 grdDispatching.ColumnHeadersDefaultCellStyle.BackColor = Color.FromArgb(64, 64, 64);
                 grdDispatching.ColumnHeadersDefaultCellStyle.ForeColor = ForeColor;
                 grdDispatching.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 grdDispatching.ColumnHeadersHeight = 60;
 
                 // 내용 셀 설정
-                grdDispatching.Font = new System.Drawing.Font("맑은 고딕", 24f * 96 / dx, FontStyle.Regular, GraphicsUnit.Point);
+                grdDispatching.Font = new System.Drawing.Font("맑은 고딕", 24f * 96 / dpiX, FontStyle.Regular, GraphicsUnit.Point);
                 grdDispatching.RowTemplate.Height = 56;
                 grdDispatching.CellBorderStyle = DataGridViewCellBorderStyle.Single;
                 grdDispatching.DefaultCellStyle.BackColor = Color.FromArgb(89, 89, 89);
@@ -197,14 +197,14 @@ namespace GALVEVIA.UI.UHD
                 grdRPC.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
                 grdRPC.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
 
-                grdRPC.ColumnHeadersDefaultCellStyle.Font = new System.Drawing.Font("맑은 고딕", 24f * 96 / dx, FontStyle.Bold, GraphicsUnit.Point);
+                grdRPC.ColumnHeadersDefaultCellStyle.Font = new System.Drawing.Font("맑은 고딕", 24f * 96 / dpiX, FontStyle.Bold, GraphicsUnit.Point);
                 grdRPC.ColumnHeadersDefaultCellStyle.BackColor = Color.FromArgb(64, 64, 64);
                 grdRPC.ColumnHeadersDefaultCellStyle.ForeColor = ForeColor;
                 grdRPC.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 grdRPC.ColumnHeadersHeight = 60;
 
                 // 내용 셀 설정
-                grdRPC.Font = new System.Drawing.Font("맑은 고딕", 24f * 96 / dx, FontStyle.Regular, GraphicsUnit.Point);
+                grdRPC.Font = new System.Drawing.Font("맑은 고딕", 24f * 96 / dpiX, FontStyle.Regular, GraphicsUnit.Point);
                 grdRPC.RowTemplate.Height = 56;
                 grdRPC.CellBorderStyle = DataGridViewCellBorderStyle.Single;
                 grdRPC.DefaultCellStyle.BackColor = Color.FromArgb(89, 89, 89);

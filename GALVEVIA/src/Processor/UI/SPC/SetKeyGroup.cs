@@ -366,18 +366,18 @@ namespace GALVEVIA.Processor.UI.SPC
                         // Missing Key elements leave an empty string in that cell rather than
                         // null, so later Value.ToString calls on the key columns work. Every Group
                         // node must still have a Name attribute.
-                        object[] charactors = { string.Empty, string.Empty, string.Empty, string.Empty };
-                        charactors[0] = node.Attributes["Name"].InnerText;
+                        object[] row = { string.Empty, string.Empty, string.Empty, string.Empty };
+                        row[0] = node.Attributes["Name"].InnerText;
                         foreach (XmlNode node2 in node.ChildNodes)
                         {
                             switch (node2.Name)
                             {
-                                case "Key1": charactors[1] = node2.InnerText; break;
-                                case "Key2": charactors[2] = node2.InnerText; break;
-                                case "Key3": charactors[3] = node2.InnerText; break;
+                                case "Key1": row[1] = node2.InnerText; break;
+                                case "Key2": row[2] = node2.InnerText; break;
+                                case "Key3": row[3] = node2.InnerText; break;
                             }
                         }
-                        grdData.Rows.Add(charactors);
+                        grdData.Rows.Add(row);
                     }
 
                     for (int i = 0; i < grdData.RowCount; i++)
