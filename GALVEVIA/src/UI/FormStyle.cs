@@ -6,9 +6,9 @@ using GALVEVIA.MyControl;
 namespace GALVEVIA.UI
 {
     /// <summary>
-    /// The dark look shared by the hand-written forms (logins, users, review settings, key groups
-    /// and the SPC windows): the grid styling, grid columns and the label, box and button
-    /// factories. Every call makes a new control with its own Font, as the forms did themselves.
+    /// The dark look shared by the forms laid out in code (logins, users, review settings, key
+    /// groups and the SPC windows): the grid styling, grid columns and the label, box and button
+    /// factories. Every call makes a new control with its own Font.
     /// </summary>
     internal static class FormStyle
     {
